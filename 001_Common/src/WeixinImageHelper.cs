@@ -1,0 +1,96 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Net;
+
+namespace Common
+{
+    /// <summary>
+    /// Checks and downloads images over HTTP and saves them to local files.
+    /// </summary>
+    public static class WeixinImageHelper
+    {
+        public static void SaveImageToLocal(this string imageUrl, string localUrl, string picName)
+        {
+            try
+            {
+                if (!Directory.Exists(localUrl))
+                {
+                    Directory.CreateDirectory(localUrl);
+                }
+                // Plain concatenation, so localUrl must end with a directory separator.
+                var url = localUrl + picName;
+                if (File.Exists(url))
+                {
+                    // The old file is removed before the URL is checked, so a failed check leaves
+                    // no file at the path.
+                    File.Delete(url);
+                }
+                var ta = imageUrl.CheckImageUrl();
+                if (ta.Item1)
+                {
+                    var image = System.Drawing.Image.FromStream(ta.Item2.GetResponse().GetResponseStream());
+                    image.Save(url);
+                    image.Dispose();
+                }
+            }
+            catch (Exception exc)
+            {
+                throw exc;
+            }
+        }
+
+        public static bool CheckImageUrlIsOk(this string imageUrl)
+        {
+            return CheckImageUrl(imageUrl).Item1;
+        }
+
+
+
+        /// <summary>
+        /// An HTTP error status comes as a WebException; its Response is read so the call returns
+        /// false instead of throwing. Returns the request together with the result.
+        /// </summary>
+        public static Tuple<bool, WebRequest> CheckImageUrl(this string imageUrl)
+        {
+            bool isOk = false;
+
+            var reqFP = System.Net.WebRequest.Create(imageUrl);
+
+            System.Net.HttpWebResponse webResp;
+            try
+            {
+                webResp = (System.Net.HttpWebResponse)reqFP.GetResponse();
+            }
+            catch (System.Net.WebException e)
+            {
+                webResp = (System.Net.HttpWebResponse)e.Response;
+            }
+
+
+            // "OK" is status 200; redirects and other 2xx codes count as not OK.
+            if (webResp.StatusCode.ToString() == "OK")
+            {
+                isOk = true;
+            }
+            return new Tuple<bool, WebRequest>(isOk, reqFP);
+
+        }
+
+
+        public static void DownLoadImage(this string address, string fileName)
+        {
+            using (WebClient wc = new WebClient())
+            {
+                // Overwrites any existing file; a relative fileName is taken from the current
+                // directory.
+                wc.DownloadFile(address, fileName);
+            }
+        }
+
+
+
+
+
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+
+namespace MLBQuery
+{
+	static class Program
+	{
+		/// <summary>
+		/// 应用程序的主入口点。
+		/// </summary>
+		[STAThread]
+		static void Main(string[] args)
+		{
+
+
+            if (args != null)
+            {
+                ProgramMainString.ProgramArg = new ProgramArgInfo();
+                if (args.Length == 0)
+                {
+                    // Without an argument the device id falls back to a fixed all-F value.
+                    ProgramMainString.ProgramArg.DeviceId = "FFFFFFFFFFFFFFFF";
+                }
+                else
+                {
+                    string str = args[0].Trim();
+                    if (!string.IsNullOrWhiteSpace(str))
+                    {
+                        // The argument is a JSON ProgramArgInfo. A blank argument leaves an empty
+                        // instance with a null DeviceId.
+                        ProgramMainString.ProgramArg = Newtonsoft.Json.JsonConvert.DeserializeObject<ProgramArgInfo>(str);
+                    }
+                }
+
+                try
+                {
+                    
+                    // The config is read after the argument, so its URLs override any given there.
+                    // A missing or unreadable file is only written to the console, and startup
+                    // continues.
+                    string json = System.IO.File.ReadAllText(Application.StartupPath + "\\config.json");
+                    ConfigData cd = Newtonsoft.Json.JsonConvert.DeserializeObject<ConfigData>(json);
+
+                        if (cd != null)
+                        {
+                            ProgramMainString.ProgramArg.ServerURL = cd.upload_service_url;
+                            ProgramMainString.ProgramArg.BakServerURL = cd.bak_service_url;
+                        }
+                    
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                }
+
+             }
+
+            Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new QueryForm());
+		}
+	}
+}
