@@ -422,7 +422,7 @@ namespace Common
 
         public static string PadLeftZero(this int txt, int width)
         {
-            return PadLeftZero(txt.ToString(), width.ToString().Length);
+            return PadLeftZero(txt.ToString(), width);
         }
 
 

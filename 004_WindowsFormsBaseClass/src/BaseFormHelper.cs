@@ -244,7 +244,7 @@ namespace WindowsFormsBaseClass
             }
 
             resultVales = JsonHelper.FromJson<ResultVales<string>>(result);
-            if (resultVales == null || string.IsNullOrWhiteSpace(resultVales.Value) || resultVales.Code != ResultValesCodeEnum.True)
+            if (resultVales == null || string.IsNullOrWhiteSpace(resultVales.Value) || resultVales.Code != ResultValesCodeEnum.Success)
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
                 return new Tuple<bool, string, string>(b1, remarksInfo, null);
@@ -281,7 +281,7 @@ namespace WindowsFormsBaseClass
             }
 
             resultVales = JsonHelper.FromJson<ResultVales<string>>(result);
-            if (resultVales == null || string.IsNullOrWhiteSpace(resultVales.Value) || resultVales.Code != ResultValesCodeEnum.True)
+            if (resultVales == null || string.IsNullOrWhiteSpace(resultVales.Value) || resultVales.Code != ResultValesCodeEnum.Success)
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
                 return new Tuple<bool, string, string>(b1, remarksInfo, null);

@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// WMI classes queried by name.
+    /// </summary>
+    public enum HardwareEnum
+    {
+        Win32_PnPEntity
+    }
+}

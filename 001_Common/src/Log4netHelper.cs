@@ -1,0 +1,28 @@
+using System;
+using log4net;
+
+namespace Common
+{
+    /// <summary>
+    /// Writes through log4net, configured from the log4net section of the host's config file.
+    /// </summary>
+    public static class Log4netHelper
+    {
+        private static readonly ILog log = LogManager.GetLogger(typeof(Log4netHelper));
+
+        static Log4netHelper()
+        {
+            log4net.Config.XmlConfigurator.Configure();
+        }
+
+        public static void Info(string message)
+        {
+            log.Info(message);
+        }
+
+        public static void Error(string message, Exception exception)
+        {
+            log.Error(message, exception);
+        }
+    }
+}

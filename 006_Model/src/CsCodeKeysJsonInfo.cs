@@ -1,0 +1,7 @@
+namespace ModelJson
+{
+    public class CsCodeKeysJsonInfo
+    {
+        public string CsCode { get; set; }
+    }
+}
