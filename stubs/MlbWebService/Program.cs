@@ -1,5 +1,6 @@
 // Stand-in for the company's web service: an HttpListener on 127.0.0.1 that answers from the data
-// files in the folder "data" beside it. Start: mono MlbWebService.exe PORT
+// files in the folder "data" beside it, and serves the plain files of the folder "files" beside it
+// under /files/. Start: mono MlbWebService.exe PORT
 using System;
 using System.IO;
 using System.Linq;
@@ -51,25 +52,59 @@ namespace MlbWebService
             var query = context.Request.QueryString;
             string path = context.Request.Url.AbsolutePath.Trim('/');
             string body = null;
+            var response = context.Response;
             switch (path)
             {
                 case "api/query":
                 case "api/query_code":
                     body = Page(path.Substring(4) + ".json", query["deviceId"], int.Parse(query["pageSize"]), int.Parse(query["pageNumber"]));
                     break;
+                case "GetCsCode":
+                    body = CsCode(query["serviceId"], "CsCode", false);
+                    break;
+                case "FindMlbCsCodeKey":
+                case "FindMlbCsCodeKeyV2":
+                    body = CsCode(query["serviceId"], path, true);
+                    break;
+                case "FindMaxAppBin":
+                    body = JArray.Parse(File.ReadAllText(DataPath("appbin.json"))).OrderByDescending(a => (int)a["Version"]).First().ToString();
+                    break;
+                default:
+                    string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
+                    if (path.StartsWith("files/") && File.Exists(file))
+                    {
+                        body = "";
+                        response.ContentType = "application/octet-stream";
+                        byte[] content = File.ReadAllBytes(file);
+                        response.OutputStream.Write(content, 0, content.Length);
+                    }
+                    break;
             }
-            var response = context.Response;
             if (body == null)
             {
                 response.StatusCode = 404;
             }
-            else
+            else if (body.Length > 0)
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 response.ContentType = "application/json; charset=utf-8";
                 response.OutputStream.Write(bytes, 0, bytes.Length);
             }
             response.Close();
+        }
+
+        /// <summary>
+        /// The service id's value from cscode.json: plain {"CsCode":...} (empty when unknown), or as
+        /// ResultVales {"Code":1,"Value":...} ({"Code":0} when unknown).
+        /// </summary>
+        private static string CsCode(string serviceId, string name, bool resultVales)
+        {
+            var value = (string)JObject.Parse(File.ReadAllText(DataPath("cscode.json")))[serviceId ?? ""]?[name];
+            if (resultVales)
+            {
+                return JsonConvert.SerializeObject(new { Code = value == null ? 0 : 1, Value = value });
+            }
+            return value == null ? "" : JsonConvert.SerializeObject(new { CsCode = value });
         }
 
         /// <summary>
