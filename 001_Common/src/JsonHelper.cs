@@ -8,5 +8,13 @@ namespace Common
         {
             return JsonConvert.DeserializeObject<T>(json);
         }
+
+        /// <summary>
+        /// Log text: the name, an underline, then the model as JSON.
+        /// </summary>
+        public static string JsonStringAppendUnderline(this string name, object model)
+        {
+            return name + "_" + JsonConvert.SerializeObject(model);
+        }
     }
 }

@@ -139,7 +139,7 @@ namespace Dal
         {
             using (DBContainer UniteOfWork = new DBContainer())
             {
-                return UniteOfWork.mLBDealerUserInfos.Where(q => q.IsValidated == IsValidatedEnum.已审核 && q.IsEnabled == IsEnabledEnum.启用 && q.UserRank != UserRankEnum.管理员).OrderByDescending(q => q.UpdateTime).ToList();
+                return UniteOfWork.mLBDealerUserInfos.Where(q => q.IsValidated == YesNoEnum.Validated && q.IsEnabled == YesNoEnum.Available && q.UserRank != UserRankEnum.Admin).OrderByDescending(q => q.UpdateTime).ToList();
             }
         }
         public List<MLBGoodsInfo> InitAllMLBGoods()
@@ -307,7 +307,7 @@ namespace Dal
                 Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("Service_UploadDeviceListV2_后台JOB授权设备号_添加授权记录", jsonModel)}");
 
                 var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == jsonModel.ToDealerUserIdOrDeviceId);
-                var calc = CalcTimesPointsV2(goodsInfo, DealeDeviceTypeEnum.设备号, jsonModel.ToDealerUserIdOrDeviceId, jsonModel.Points);
+                var calc = CalcTimesPointsV2(goodsInfo, DealeDeviceTypeEnum.Device, jsonModel.ToDealerUserIdOrDeviceId, jsonModel.Points);
                 if (model == null)
                 {
                     // Only a newly created row takes WalletEncryptedDatas straight from jsonModel,
@@ -317,7 +317,7 @@ namespace Dal
                         Id = MyCommonClass.NewTableId(),
                         CreateTime = jsonModel.CreateTime,
                         UpdateTime = jsonModel.UpdateTime,
-                        DealeDeviceType = DealeDeviceTypeEnum.设备号,
+                        DealeDeviceType = DealeDeviceTypeEnum.Device,
                         DealerUserIdOrDeviceId = jsonModel.ToDealerUserIdOrDeviceId,
                         FinalChinaTimes = 0,
                         FinalAbroadTimes = 0,
@@ -416,9 +416,9 @@ namespace Dal
                 // The device must exist in mLBDeviceFactoryInfos, otherwise userInfo is null and
                 // the region check throws.
                 var userInfo = UniteOfWork.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
-                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                     {
-                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                         {
                             // The helper's SaveChanges runs on this same UniteOfWork. It therefore
                             // writes the usage record added above together with both balance
@@ -437,9 +437,9 @@ namespace Dal
                             result = ReturnResult.成功;
                         }
                     }
-                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                     {
-                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                         {
                             result = AuthorizePointsTimesByDealerUserToDeviceId(UniteOfWork, goodsInfo,
                                 deviceId,
@@ -464,8 +464,8 @@ namespace Dal
 
             // The dealer is debited only when its 经销商 balance row exists. Without one, the device
             // is still credited and nothing is deducted.
-            var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == dealerUser.UserId && q.DealeDeviceType == DealeDeviceTypeEnum.经销商);
-            var calc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.经销商, dealerUser.UserId, points.Points);
+            var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == dealerUser.UserId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
+            var calc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Deale, dealerUser.UserId, points.Points);
             if (model != null)
             {
                 Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_扣除VIP1经销商点数次数前", model)}");
@@ -492,8 +492,8 @@ namespace Dal
 
             // Matched by both id and 设备号, so a dealer row with the same id value is never touched
             // here.
-            var model2 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.设备号);
-            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.设备号, deviceId, points.Points);
+            var model2 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device);
+            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Device, deviceId, points.Points);
             if (model2 != null)
             {
                 Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_更新设备号最终点数次数记录前", model2)}");
@@ -520,7 +520,7 @@ namespace Dal
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
                     UpdateTime = DateTime.Now,
-                    DealeDeviceType = DealeDeviceTypeEnum.设备号,
+                    DealeDeviceType = DealeDeviceTypeEnum.Device,
                     DealerUserIdOrDeviceId = deviceId,
                     FinalChinaTimes = calc2.FinalChinaTimes,
                     FinalAbroadTimes = calc2.FinalAbroadTimes,
@@ -588,11 +588,11 @@ namespace Dal
 
                     // The receiving dealer must exist, otherwise the rank check throws.
                     var userInfo = UniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == deviceId);
-                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                     {
                         // For 国区 goods only VIP1 and VIP2 receivers are credited; for 外区 goods
                         // only VIP1 and VIP3.
-                        if (userInfo.UserRank == UserRankEnum.VIP1 || userInfo.UserRank == UserRankEnum.VIP2)
+                        if (userInfo.UserRank == UserRankEnum.Vip1 || userInfo.UserRank == UserRankEnum.Vip2China)
                         {
                             result = AuthorizePointsTimesByDealerUserToDealerUser(UniteOfWork, goodsInfo,
                                 deviceId,
@@ -605,9 +605,9 @@ namespace Dal
                             result = ReturnResult.成功;
                         }
                     }
-                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                     {
-                        if (userInfo.UserRank == UserRankEnum.VIP1 || userInfo.UserRank == UserRankEnum.VIP3)
+                        if (userInfo.UserRank == UserRankEnum.Vip1 || userInfo.UserRank == UserRankEnum.Vip2Abroad)
                         {
                             result = AuthorizePointsTimesByDealerUserToDealerUser(UniteOfWork, goodsInfo,
                                 deviceId,
@@ -633,8 +633,8 @@ namespace Dal
             // The receiver is updated before the giver. If the two ids are equal and the row
             // exists, both lookups return the same tracked entity. The net change is then zero
             // when calc equals calc2, and the wallet ends as fromWalletEncryptedDatas.
-            var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.经销商);
-            var calc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.经销商, deviceId, points.Points);
+            var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
+            var calc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Deale, deviceId, points.Points);
             if (model != null)
             {
                 Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDealerUserGoodsPointsTimes_经销商授权经销商_更新经销商最终点数次数记录前", model)}");
@@ -663,7 +663,7 @@ namespace Dal
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
                     UpdateTime = DateTime.Now,
-                    DealeDeviceType = DealeDeviceTypeEnum.经销商,
+                    DealeDeviceType = DealeDeviceTypeEnum.Deale,
                     DealerUserIdOrDeviceId = deviceId,
                     FinalChinaTimes = calc.FinalChinaTimes,
                     FinalAbroadTimes = calc.FinalAbroadTimes,
@@ -678,11 +678,11 @@ namespace Dal
 
             // 授权经销商扣除点数次数
 
-            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.经销商, dealerUser.UserId, points.Points);
+            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Deale, dealerUser.UserId, points.Points);
 
             // This query goes to the database. A receiver row created just above but not yet saved
             // is never returned here.
-            var model3 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == dealerUser.UserId && q.DealeDeviceType == DealeDeviceTypeEnum.经销商);
+            var model3 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == dealerUser.UserId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
             // The giver is debited only when its 经销商 balance row exists.
             if (model3 != null)
             {
@@ -745,30 +745,30 @@ namespace Dal
             using (DBContainer UniteOfWork = new DBContainer())
             {
                 var result = new FinalTimesPointsJsonInfo();
-                if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                 {
                     if (goodsInfo.DeductionType == DeductionTypeEnum.次数)
                     {
-                        if (dealeDeviceType == DealeDeviceTypeEnum.经销商)
+                        if (dealeDeviceType == DealeDeviceTypeEnum.Deale)
                         {
                             var userInfo = UniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == userIdOrDeviceId);
-                            if (userInfo.UserRank == UserRankEnum.VIP1 || userInfo.UserRank == UserRankEnum.VIP2)
+                            if (userInfo.UserRank == UserRankEnum.Vip1 || userInfo.UserRank == UserRankEnum.Vip2China)
                             {
                                 result.FinalChinaTimes = points;
                             }
-                            else if (userInfo.UserRank == UserRankEnum.VIP3)
+                            else if (userInfo.UserRank == UserRankEnum.Vip2Abroad)
                             {
                                 result.FinalAbroadTimes = points;
                             }
                         }
-                        else if (dealeDeviceType == DealeDeviceTypeEnum.设备号)
+                        else if (dealeDeviceType == DealeDeviceTypeEnum.Device)
                         {
                             var deviceIdInfo = UniteOfWork.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == userIdOrDeviceId);
-                            if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                            if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                             {
                                 result.FinalChinaTimes = points;
                             }
-                            else if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                            else if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                             {
                                 result.FinalAbroadTimes = points;
                             }
@@ -803,22 +803,22 @@ namespace Dal
             using (DBContainer UniteOfWork = new DBContainer())
             {
                 var result = new FinalTimesPointsJsonInfo();
-                if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                 {
                     if (goodsInfo.DeductionType == DeductionTypeEnum.次数)
                     {
-                        if (dealeDeviceType == DealeDeviceTypeEnum.经销商)
+                        if (dealeDeviceType == DealeDeviceTypeEnum.Deale)
                         {
                             var userInfo = UniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == userIdOrDeviceId);
-                            if (userInfo.UserRank == UserRankEnum.VIP1 || userInfo.UserRank == UserRankEnum.VIP2)
+                            if (userInfo.UserRank == UserRankEnum.Vip1 || userInfo.UserRank == UserRankEnum.Vip2China)
                             {
                                 result.FinalChinaTimes = points;
                             }
                         }
-                        else if (dealeDeviceType == DealeDeviceTypeEnum.设备号)
+                        else if (dealeDeviceType == DealeDeviceTypeEnum.Device)
                         {
                             var deviceIdInfo = UniteOfWork.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == userIdOrDeviceId);
-                            if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                            if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                             {
                                 result.FinalChinaTimes = points;
                             }
@@ -829,22 +829,22 @@ namespace Dal
                         result.FinalPoints = points;
                     }
                 }
-                else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                 {
                     if (goodsInfo.DeductionType == DeductionTypeEnum.次数)
                     {
-                        if (dealeDeviceType == DealeDeviceTypeEnum.经销商)
+                        if (dealeDeviceType == DealeDeviceTypeEnum.Deale)
                         {
                             var userInfo = UniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == userIdOrDeviceId);
-                            if (userInfo.UserRank == UserRankEnum.VIP1 || userInfo.UserRank == UserRankEnum.VIP3)
+                            if (userInfo.UserRank == UserRankEnum.Vip1 || userInfo.UserRank == UserRankEnum.Vip2Abroad)
                             {
                                 result.FinalAbroadTimes = points;
                             }
                         }
-                        else if (dealeDeviceType == DealeDeviceTypeEnum.设备号)
+                        else if (dealeDeviceType == DealeDeviceTypeEnum.Device)
                         {
                             var deviceIdInfo = UniteOfWork.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == userIdOrDeviceId);
-                            if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                            if (deviceIdInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                             {
                                 result.FinalAbroadTimes =points;
                             }
@@ -892,9 +892,9 @@ namespace Dal
                     Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_添加授权记录", model)}");
 
                     var userInfo = UniteOfWork.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
-                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                     {
-                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                         {
                             result = AuthorizePointsTimesByAdminUserToDeviceId(UniteOfWork, goodsInfo,
                                 deviceId,
@@ -907,9 +907,9 @@ namespace Dal
                             result = ReturnResult.成功;
                         }
                     }
-                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                     {
-                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                        if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                         {
                             result = AuthorizePointsTimesByAdminUserToDeviceId(UniteOfWork, goodsInfo,
                                 deviceId,
@@ -937,8 +937,8 @@ namespace Dal
             // the SaveChanges below.
             var result = ReturnResult.失败;
 
-            var model2 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.设备号);
-            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.设备号, deviceId, points.Points);
+            var model2 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device);
+            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Device, deviceId, points.Points);
             if (model2 != null)
             {
                 Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_更新设备号最终点数次数记录前", model2)}");
@@ -965,7 +965,7 @@ namespace Dal
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
                     UpdateTime = DateTime.Now,
-                    DealeDeviceType = DealeDeviceTypeEnum.设备号,
+                    DealeDeviceType = DealeDeviceTypeEnum.Device,
                     DealerUserIdOrDeviceId = deviceId,
                     FinalChinaTimes = calc2.FinalChinaTimes,
                     FinalAbroadTimes = calc2.FinalAbroadTimes,
@@ -1037,9 +1037,9 @@ namespace Dal
                     // deviceId is the target dealer's user Id; that dealer must exist or the rank
                     // check throws.
                     var userInfo = UniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == deviceId);
-                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                    if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                     {
-                        if (userInfo.UserRank == UserRankEnum.VIP1 || userInfo.UserRank == UserRankEnum.VIP2)
+                        if (userInfo.UserRank == UserRankEnum.Vip1 || userInfo.UserRank == UserRankEnum.Vip2China)
                         {
                             result = AuthorizePointsTimesByAdminUserToDealerUser(UniteOfWork, goodsInfo,
                                 deviceId,
@@ -1052,9 +1052,9 @@ namespace Dal
                             result = ReturnResult.成功;
                         }
                     }
-                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                    else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                     {
-                        if (userInfo.UserRank == UserRankEnum.VIP1 || userInfo.UserRank == UserRankEnum.VIP3)
+                        if (userInfo.UserRank == UserRankEnum.Vip1 || userInfo.UserRank == UserRankEnum.Vip2Abroad)
                         {
                             result = AuthorizePointsTimesByAdminUserToDealerUser(UniteOfWork, goodsInfo,
                                 deviceId,
@@ -1081,8 +1081,8 @@ namespace Dal
         {
             var result = ReturnResult.失败;
 
-            var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.经销商);
-            var calc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.经销商, deviceId, points.Points);
+            var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
+            var calc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Deale, deviceId, points.Points);
             if (model != null)
             {
                 Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDealerUserGoodsPointsTimes管理员授权经销商_更新经销商最终点数次数记录前", model)}");
@@ -1109,7 +1109,7 @@ namespace Dal
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
                     UpdateTime = DateTime.Now,
-                    DealeDeviceType = DealeDeviceTypeEnum.经销商,
+                    DealeDeviceType = DealeDeviceTypeEnum.Deale,
                     DealerUserIdOrDeviceId = deviceId,
                     FinalChinaTimes = calc.FinalChinaTimes,
                     FinalAbroadTimes = calc.FinalAbroadTimes,
@@ -1171,9 +1171,9 @@ namespace Dal
                 // The device must exist in mLBDeviceFactoryInfos; a region mismatch returns 成功
                 // without calling SaveChanges.
                 var userInfo = UniteOfWork.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
-                if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                 {
-                    if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.国区)
+                    if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.China)
                     {
                         result = AuthorizePointsTimesByAdminUserToDeviceId(UniteOfWork, goodsInfo,
                             deviceId,
@@ -1186,9 +1186,9 @@ namespace Dal
                         result = ReturnResult.成功;
                     }
                 }
-                else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                else if (goodsInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                 {
-                    if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.外区)
+                    if (userInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad)
                     {
                         result = AuthorizePointsTimesByAdminUserToDeviceId(UniteOfWork, goodsInfo,
                             deviceId,

@@ -57,7 +57,7 @@ namespace Dal
                 @model.Flag = 0;//Flag
                 @model.IsValidated = YesNoEnum.Unaudited;
                 @model.IsEnabled = YesNoEnum.Available;
-                @model.UserRank = UserRankEnum.None;
+                @model.UserRank = UserRankEnum.Null;
                 @model.EMail = userInfo.EMail;
 
                 var result = db.Add(@model);
@@ -256,7 +256,7 @@ namespace Dal
         /// <returns></returns>
         public ReturnResult UpdateDealerUserInfo(MLBDealerUserInfo userInfo)
         {
-            var result = ReturnResult.Fail;
+            var result = ReturnResult.失败;
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 var model = uniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == userInfo.Id);
@@ -275,7 +275,7 @@ namespace Dal
 
                     uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UpdateTime).IsModified = true;
                     Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_UpdateDealerUserInfo1", model));
-                    result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.Fail;
+                    result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.失败;
                 }
             }
             return result;
@@ -315,7 +315,7 @@ namespace Dal
         {
             using (DBContainer uniteOfWork = new DBContainer())
             {
-                var result = uniteOfWork.mLBDealerUserInfos.Where(q => q.IsEnabled == YesNoEnum.Available && q.IsValidated == YesNoEnum.Validated && q.Id != userId && q.UserRank != UserRankEnum.SuperAdmin)
+                var result = uniteOfWork.mLBDealerUserInfos.Where(q => q.IsEnabled == YesNoEnum.Available && q.IsValidated == YesNoEnum.Validated && q.Id != userId && q.UserRank != UserRankEnum.Admin)
                     .OrderBy(q => q.RegTime)
                     .Select(q => new DealerUserJsonInfo
                     {
@@ -328,7 +328,7 @@ namespace Dal
                         UserRank = q.UserRank
                     }).ToList();
                 var ids = result.Select(q => q.UserId).Distinct().ToList();
-                var pointsInfo = uniteOfWork.mLBFinalPointsTimesInfos.Where(q => ids.Contains(q.DealerUserIdOrDeviceId) && q.DealeDeviceType == DealerTypeEnum.APP).ToList();
+                var pointsInfo = uniteOfWork.mLBFinalPointsTimesInfos.Where(q => ids.Contains(q.DealerUserIdOrDeviceId) && q.DealeDeviceType == DealeDeviceTypeEnum.Deale).ToList();
                 foreach (var item in result)
                 {
                     var pi = pointsInfo.FirstOrDefault(q => q.DealerUserIdOrDeviceId == item.UserId);
@@ -343,7 +343,7 @@ namespace Dal
         {
             using (DBContainer uniteOfWork = new DBContainer())
             {
-                return uniteOfWork.mLBDealerUserInfos.Where(q => q.IsEnabled == YesNoEnum.Available && q.IsValidated == YesNoEnum.Validated && q.UserRank != UserRankEnum.SuperAdmin).ToList();
+                return uniteOfWork.mLBDealerUserInfos.Where(q => q.IsEnabled == YesNoEnum.Available && q.IsValidated == YesNoEnum.Validated && q.UserRank != UserRankEnum.Admin).ToList();
             }
         }
 
@@ -360,7 +360,7 @@ namespace Dal
         {
             using (DBContainer uniteOfWork = new DBContainer())
             {
-                return uniteOfWork.mLBDealerUserInfos.Where(q => q.IsEnabled == YesNoEnum.Available && q.IsValidated == YesNoEnum.Validated && q.UserRank == UserRankEnum.SuperAdmin).ToList();
+                return uniteOfWork.mLBDealerUserInfos.Where(q => q.IsEnabled == YesNoEnum.Available && q.IsValidated == YesNoEnum.Validated && q.UserRank == UserRankEnum.Admin).ToList();
             }
         }
         #region 添加邮箱登录功能
@@ -431,7 +431,7 @@ namespace Dal
         /// <returns></returns>
         public ReturnResult DeleteDataById(string id)
         {
-            var result = ReturnResult.Fail;
+            var result = ReturnResult.失败;
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 var model = uniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == id);
@@ -439,7 +439,7 @@ namespace Dal
                 {
                     Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_V_MLBDealerUser_DeleteDataById_Success", model));
                     uniteOfWork.mLBDealerUserInfos.Remove(model);
-                    result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.Fail;
+                    result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.失败;
                 }
             }
             return result;

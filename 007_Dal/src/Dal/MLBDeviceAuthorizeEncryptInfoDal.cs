@@ -46,7 +46,7 @@ namespace Dal
                     container.Entry<MLBDeviceAuthorizeEncryptInfo>(entity).Property<DateTime>(a => a.UpdateTime).IsModified = true;
                 }
                 // NoData here means SaveChanges reported zero affected rows.
-                return (container.SaveChanges() > 0) ? ReturnResult.Success : ReturnResult.NoData;
+                return (container.SaveChanges() > 0) ? ReturnResult.成功 : ReturnResult.NoData;
             }
         }
 
@@ -62,7 +62,7 @@ namespace Dal
                 if (entity != null)
                 {
                     container.mLBDeviceAuthorizeEncryptInfos.Remove(entity);
-                    returnResult = (container.SaveChanges() > 0) ? ReturnResult.Success : ReturnResult.NoData;
+                    returnResult = (container.SaveChanges() > 0) ? ReturnResult.成功 : ReturnResult.NoData;
                 }
             }
             return returnResult;

@@ -21,7 +21,7 @@ namespace Dal
             {
                 // Timestamps come from the input rather than the clock. ToDealerUserIdOrDeviceId
                 // is stored as DeviceId, and every record is typed UsageFromBuyPoint and
-                // NotExpired.
+                // 未过期.
                 MLBDeviceIdAuthorizeUsageRecordInfo addModel = new MLBDeviceIdAuthorizeUsageRecordInfo {
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = jsonModel.CreateTime,
@@ -29,7 +29,7 @@ namespace Dal
                     DeviceId = jsonModel.ToDealerUserIdOrDeviceId,
                     Points = jsonModel.Points,
                     AuthorizationType = MLBFuncDeviceIdAuthorizeTypeEnum.UsageFromBuyPoint,
-                    IsExpired = IsExpiredEnum.NotExpired
+                    IsExpired = IsExpiredEnum.未过期
                 };
                 container.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(addModel);
                 return (container.SaveChanges() > 0);

@@ -54,7 +54,7 @@ namespace Dal
             {
                 var func = database.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
                 // A device with no factory record counts as not abroad.
-                if (func != null && func.AreaCodeType == MLBGoodsAreaCodeEnum.Oversea) isAbroad = true;
+                if (func != null && func.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad) isAbroad = true;
             }
             return isAbroad;
         }
@@ -72,7 +72,7 @@ namespace Dal
                 var devFacInfo = database.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
                 if (devFacInfo == null)
                 {
-                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.NoThisMLBDevice);
+                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.MLBDeviceIdIllegal);
                 }
 
                 // Only the newest trajectory by CreateTime is compared.
@@ -80,26 +80,26 @@ namespace Dal
 
                 if (trackTrajectory == null)
                 {
-                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.NoTrajectory);
+                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.MLBNoDeviceTrackTrajectory);
                 }
                 String areaCodeString = PublicMlbAreaASCHelper.FindMlbDeviceAreaEnumString(trackTrajectory.Country);
-                // A country that maps to no area code is reported as NoTrajectory, the same as
+                // A country that maps to no area code is reported as MLBNoDeviceTrackTrajectory, the same as
                 // having no trajectory.
                 if (string.IsNullOrWhiteSpace(areaCodeString))
                 {
-                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.NoTrajectory);
+                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.MLBNoDeviceTrackTrajectory);
                 }
 
 
                 // Both codes are compared as integers rather than strings. A match returns true
-                // with MlbDevIsChina.
+                // with Success.
                 if (PublicDateTimeClass.ConvertToInt(devFacInfo.AreaCode) == PublicDateTimeClass.ConvertToInt(areaCodeString))
                 {
-                    return new Tuple<bool, ResultValesCodeEnum>(true, ResultValesCodeEnum.MlbDevIsChina);
+                    return new Tuple<bool, ResultValesCodeEnum>(true, ResultValesCodeEnum.Success);
                 }
                 else
                 {
-                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.AreaIpNotMatch);
+                    return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.MLBAreaNoMatch);
                 }
             }
         }

@@ -42,7 +42,7 @@ namespace Dal
             {
                 var result =
                     dbContainer.mLBFinalPointsTimesInfos.Where(
-                        q => q.DealerUserIdOrDeviceId == checkUserInfo.Id && q.DealeDeviceType == DealeDeviceTypeEnum.经销商)
+                        q => q.DealerUserIdOrDeviceId == checkUserInfo.Id && q.DealeDeviceType == DealeDeviceTypeEnum.Deale)
                         .Select(q => new MLBFinalPointsTimesJsonInfo()
                         {
                             FinalPoints = q.FinalPoints,
@@ -63,7 +63,7 @@ namespace Dal
             MLBFinalPointsTimesWalletJsonInfo result = null;
             using (var dbContainer = new DBContainer())
             {
-                var formInfo = dbContainer.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == userId && q.DealeDeviceType == DealeDeviceTypeEnum.经销商);
+                var formInfo = dbContainer.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == userId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
                 if (formInfo != null && !string.IsNullOrWhiteSpace(formInfo.WalletEncryptedDatas) && formInfo.WalletEncryptedDatas.Length == 64)
                 {
                     result = new MLBFinalPointsTimesWalletJsonInfo()
@@ -86,7 +86,7 @@ namespace Dal
             {
                 var result =
                     dbContainer.mLBFinalPointsTimesInfos.Where(
-                        q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.设备号)
+                        q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device)
                         .Select(q => new MLBFinalPointsTimesJsonInfo()
                         {
                             FinalPoints = q.FinalPoints,
@@ -107,7 +107,7 @@ namespace Dal
             string result = null;
             using (var dbContainer = new DBContainer())
             {
-                MLBFinalPointsTimesInfo modelInfo = dbContainer.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.设备号);
+                MLBFinalPointsTimesInfo modelInfo = dbContainer.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device);
                 if (modelInfo != null && !string.IsNullOrWhiteSpace(modelInfo.WalletEncryptedDatas))
                 {
                     result = modelInfo.WalletEncryptedDatas;
@@ -129,7 +129,7 @@ namespace Dal
                     dbContainer.mLBFinalPointsTimesInfos.FirstOrDefault(
                         q =>
                             q.DealerUserIdOrDeviceId == model.DealerUserIdOrDeviceId &&
-                            q.DealeDeviceType == DealeDeviceTypeEnum.设备号);
+                            q.DealeDeviceType == DealeDeviceTypeEnum.Device);
                 if (formInfo != null)
                 {
                     Log4netHelper.Info("Service_MLBUpLoadDeviceIdAuthorizeUsageRecordV2_消费扣点前".JsonStringAppendUnderline(formInfo));
@@ -166,7 +166,7 @@ namespace Dal
                     dbContainer.mLBFinalPointsTimesInfos.FirstOrDefault(
                         q =>
                             q.DealerUserIdOrDeviceId == model.DealerUserIdOrDeviceId &&
-                            q.DealeDeviceType == DealeDeviceTypeEnum.设备号);
+                            q.DealeDeviceType == DealeDeviceTypeEnum.Device);
                     if (formInfo != null)
                     {
                         Log4netHelper.Info("Service_MLBUpLoadDeviceIdAuthorizeUsageRecordV2_消费扣点前".JsonStringAppendUnderline(formInfo));
@@ -247,7 +247,7 @@ namespace Dal
                     dbContainer.mLBFinalPointsTimesInfos.FirstOrDefault(
                         q =>
                             q.DealerUserIdOrDeviceId == model.DealerUserIdOrDeviceId &&
-                            q.DealeDeviceType == DealeDeviceTypeEnum.设备号);
+                            q.DealeDeviceType == DealeDeviceTypeEnum.Device);
 
                     if (formInfo != null)
                     {
@@ -270,7 +270,7 @@ namespace Dal
                             Id = MyCommonClass.NewTableId(),
                             CreateTime = DateTime.Now,
                             UpdateTime = DateTime.Now,
-                            DealeDeviceType = DealeDeviceTypeEnum.设备号,
+                            DealeDeviceType = DealeDeviceTypeEnum.Device,
                             DealerUserIdOrDeviceId = model.DealerUserIdOrDeviceId,
                             FinalChinaTimes = 0,
                             FinalAbroadTimes = 0,
@@ -368,7 +368,7 @@ namespace Dal
                        where q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime
                        select q;
             }
-            if (model.DealeDeviceType != DealeDeviceTypeEnum.全部)
+            if (model.DealeDeviceType != DealeDeviceTypeEnum.Null)
             {
                 list = from q in list where q.DealeDeviceType == model.DealeDeviceType select q;
             }
@@ -378,13 +378,13 @@ namespace Dal
             }
             if (!string.IsNullOrWhiteSpace(model.DealerUserIdOrDeviceId))
             {
-                if (model.DealeDeviceType == DealeDeviceTypeEnum.经销商 && !"-1".Equals(model.DealerUserIdOrDeviceId))
+                if (model.DealeDeviceType == DealeDeviceTypeEnum.Deale && !"-1".Equals(model.DealerUserIdOrDeviceId))
                 {
                     list = from q in list
                            where q.DealerUserIdOrDeviceId.Equals(model.DealerUserIdOrDeviceId)
                            select q;
                 }
-                else if (model.DealeDeviceType == DealeDeviceTypeEnum.设备号)
+                else if (model.DealeDeviceType == DealeDeviceTypeEnum.Device)
                 {
                     list = from q in list
                            where q.DealerUserIdOrDeviceId.Contains(model.DealerUserIdOrDeviceId)
@@ -568,7 +568,7 @@ namespace Dal
                         // 产地判断，更新点数次数
                         switch (deviceFactory.AreaCodeType)
                         {
-                            case MLBGoodsAreaCodeEnum.中国:
+                            case MLBGoodsAreaCodeEnum.China:
                                 resetZero_MLBFinalPointsTimesInfo.FinalChinaTimes =
                                     (tempAESEncryptHelperReuslt.FinalChinaTimes + jsonModel.FinalChinaTimes).ConvertToInt();
                                 resetZero_MLBFinalPointsTimesInfo.FinalPoints =
@@ -626,7 +626,7 @@ namespace Dal
                                     dbContainer.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(tempPointsModel);
                                 }
                                 break;
-                            case MLBGoodsAreaCodeEnum.国外:
+                            case MLBGoodsAreaCodeEnum.Abroad:
                                 resetZero_MLBFinalPointsTimesInfo.FinalAbroadTimes =
                                     (tempAESEncryptHelperReuslt.FinalAbroadTimes + jsonModel.FinalAbroadTimes).ConvertToInt();
                                 if (jsonModel.FinalAbroadTimes > 0)

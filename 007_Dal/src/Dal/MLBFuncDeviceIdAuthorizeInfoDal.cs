@@ -69,7 +69,7 @@ namespace Dal
 
         private MLBFuncModuleIsChargeEnum GetMLBFuncModuleIsChargeEnum(MLBFuncDeviceIdAuthorizeReturnJsonInfo jsonModel,DBContainer db)
         {
-            MLBFuncModuleIsChargeEnum isCharge = MLBFuncModuleIsChargeEnum.default_value;
+            MLBFuncModuleIsChargeEnum isCharge = MLBFuncModuleIsChargeEnum.Null;
             var module = db.mLBFuncModuleInfos.FirstOrDefault(q => q.FuncNumber == jsonModel.FuncNumber);
             if (module !=null)
             {
@@ -116,7 +116,7 @@ namespace Dal
         {
             int points = 0;
             List<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo> flag = db.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(
-                q => q.DeviceId == jsonModel.DeviceId && q.FuncNumber == jsonModel.FuncNumber && q.IsExpired == IsExpiredEnum.NotExpired).ToList();
+                q => q.DeviceId == jsonModel.DeviceId && q.FuncNumber == jsonModel.FuncNumber && q.IsExpired == IsExpiredEnum.未过期).ToList();
             if (flag != null && flag.Count > 0)
             {
                 points = flag.Sum(q => q.AuthorizationTimes);
@@ -145,7 +145,7 @@ namespace Dal
                     FuncNumber = jsonModel.FuncNumber,
                     AuthorizationTimes = -(int)module.Price, //扣除积分记录使用积分值
                     AuthorizationType = Model.MLBFuncDeviceIdAuthorizeTypeEnum.ChargeAuthorize,
-                    IsExpired = IsExpiredEnum.NotExpired,
+                    IsExpired = IsExpiredEnum.未过期,
                   
                     
                 };
@@ -303,7 +303,7 @@ namespace Dal
                         FuncNumber = param.FuncNumber,
                         AuthorizationTimes = temp != null ? temp.Points : 0, //add
                         AuthorizationType = Model.MLBFuncDeviceIdAuthorizeTypeEnum.DealerKeyRechargeIncreasePoints,
-                        IsExpired = IsExpiredEnum.NotExpired,
+                        IsExpired = IsExpiredEnum.未过期,
                     };
                     db.Set<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo>().Add(entity);
                     flag = db.SaveChanges() > 0 ? true : false;
@@ -347,7 +347,7 @@ namespace Dal
                         db.Set<Model.MLBFuncDeviceIdAuthorizeInfo>().Add(modelEntity);
                     }
                 }
-                // Success is the ReturnResult value 0. An empty list saves nothing and yields
+                // 成功 is the ReturnResult value 0. An empty list saves nothing and yields
                 // NotOk.
                 flag = db.SaveChanges() > 0 ? 0 : ReturnResult.NotOk;
             }
@@ -434,7 +434,7 @@ namespace Dal
                             FuncNumber = 15,
                             AuthorizationTimes = 3,
                             AuthorizationType = Model.MLBFuncDeviceIdAuthorizeTypeEnum.DefaultAuthorize,
-                            IsExpired = IsExpiredEnum.NotExpired,
+                            IsExpired = IsExpiredEnum.未过期,
                         };
                         db.Set<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo>().Add(useageEntity);
 

@@ -118,9 +118,9 @@ namespace Dal
                     model.AuthorizationType = MLBFuncDeviceIdAuthorizeTypeEnum.Use;
                 else
                     model.AuthorizationType = MLBFuncDeviceIdAuthorizeTypeEnum.BillingPoints;
-                model.IsExpired = IsExpiredEnum.No;
+                model.IsExpired = IsExpiredEnum.未过期;
                 uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Add(model);
-                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.NotGet;
+                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NotGet;
             }
         }
 
@@ -170,12 +170,12 @@ namespace Dal
                 // function as expired. This is saved in the same SaveChanges as the balance.
                 if(pointsTimes<=0)
                 {
-                    foreach(var item in uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(q=>q.FuncNumber==funcNumber&&q.DeviceId==deviceId&&q.IsExpired==IsExpiredEnum.No).ToList())
+                    foreach(var item in uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(q=>q.FuncNumber==funcNumber&&q.DeviceId==deviceId&&q.IsExpired==IsExpiredEnum.未过期).ToList())
                     {
                         item.IsExpired = IsExpiredEnum.Yes;
                     }
                 }
-                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.NotGet;
+                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NotGet;
             }
         }
 
@@ -206,7 +206,7 @@ namespace Dal
                             model.AuthorizationType = MLBFuncDeviceIdAuthorizeTypeEnum.Use;
                         else
                             model.AuthorizationType = MLBFuncDeviceIdAuthorizeTypeEnum.BillingPoints;
-                        model.IsExpired = IsExpiredEnum.No;
+                        model.IsExpired = IsExpiredEnum.未过期;
                         listAdd.Add(model);
                     }
                     uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos.AddRange(listAdd);

@@ -110,7 +110,7 @@ namespace Dal
                 model.Id = MyCommonClass.NewTableId();
                 model.CreateTime = model.UpdateTime = DateTime.Now;
                 uniteOfWork.mLBFuncModuleInfos.Add(model);
-                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.NotGet;
+                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NotGet;
             }
         }
 
@@ -160,7 +160,7 @@ namespace Dal
                     uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.IsCharge).IsModified = true;
                     uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.Price).IsModified = true;
                     uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.DeductionType).IsModified = true;
-                    result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.NotGet;
+                    result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NotGet;
                 }
             }
             return result;

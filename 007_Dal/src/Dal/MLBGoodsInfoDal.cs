@@ -44,22 +44,22 @@ namespace Dal
                 switch (userRank)
                 {
                     //商务
-                    case UserRankEnum.BusinessChannel:
+                    case UserRankEnum.Vip2China:
                         {
                             model = model.Where(q => q.AreaCode == "0");
                         }
                         break;
                     //代理
-                    case UserRankEnum.AgentChannel:
+                    case UserRankEnum.Vip2Abroad:
                         {
                             model = model.Where(q => q.AreaCode == "1");
                         }
                         break;
                     //高级
-                    case UserRankEnum.Advanced:
+                    case UserRankEnum.Vip1:
                         break;
                     //不开放
-                    case UserRankEnum.NotOpen:
+                    case UserRankEnum.Null:
                         break;
                     default:
                         break;

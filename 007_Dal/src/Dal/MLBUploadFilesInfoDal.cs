@@ -69,7 +69,7 @@ namespace Dal
                 model.Id = MyCommonClass.NewTableId();
                 model.CreateTime = model.UpdateTime = DateTime.Now;
                 uniteOfWork.mLBUploadFilesInfos.Add(model);
-                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.Error;
+                return uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.Error;
             }
         }
 
@@ -197,7 +197,7 @@ namespace Dal
                 {
                     Common.Log4netHelper.Info(Common.JsonHelper.JsonStringAppendUnderline("Service_V_MLBUploadFile_DeleteDataById", model));
                     uniteOfWork.mLBUploadFilesInfos.Remove(model);
-                    returnResult = uniteOfWork.SaveChanges() > 0 ? ReturnResult.Success : ReturnResult.Error;
+                    returnResult = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.Error;
                 }
             }
             return returnResult;

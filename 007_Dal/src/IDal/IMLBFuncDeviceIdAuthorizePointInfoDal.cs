@@ -1,0 +1,9 @@
+namespace IDal
+{
+    using Model;
+    using System;
+
+    public interface IMLBFuncDeviceIdAuthorizePointInfoDal : IDisposable
+    {
+    }
+}

@@ -1,0 +1,16 @@
+namespace IDal
+{
+    using Jalvatia.CommonEnums;
+    using Model;
+    using ModelJson;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    public interface IMLBGoodsInfoDal : IDisposable
+    {
+        MLBGoodsInfo GetModelById(string id);
+        List<MLBGoodsJsonInfo> FindMLBGoodsListByUserRank(UserRankEnum userRank);
+        List<MLBGoodsInfo> GetAllList();
+    }
+}

@@ -1,0 +1,18 @@
+namespace IDal
+{
+    using Jalvatia.Common;
+    using Model;
+    using ModelJson;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    public interface IUpgradeDeviceInfoDal : IDisposable
+    {
+        HUUpgradeDeviceJsonInfo FindUpgradeDeviceId(string deviceId);
+        bool AddMlbUpgradeType0(HUExpressInfo jsonModel);
+        List<HUUpgradeDeviceExpressJsonInfo> GetDataByPage(HUUpgradeDeviceJsonInfo model, PageDescriptor pageDescriptor);
+        bool ReWriteMlbDeviceIdUpgradeData(string param);
+        bool AddData(HUUpgradeDeviceExpressJsonInfo jsonModel);
+    }
+}
