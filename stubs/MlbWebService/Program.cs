@@ -1,6 +1,7 @@
 // Stand-in for the company's web service: an HttpListener on 127.0.0.1 that answers from the data
 // files in the folder "data" beside it, and serves the plain files of the folder "files" beside it
-// under /files/. Start: mono MlbWebService.exe PORT
+// under /files/ (NAS servers are folders there). It also stands in for Tencent's IP-location API
+// (ws/location/v1/ip?ip=IP). Start: mono MlbWebService.exe PORT
 using System;
 using System.IO;
 using System.Linq;
@@ -66,6 +67,10 @@ namespace MlbWebService
                 case "FindMlbCsCodeKeyV2":
                     body = CsCode(query["serviceId"], path, true);
                     break;
+                case "ws/location/v1/ip":
+                    var place = JObject.Parse(File.ReadAllText(DataPath("iplocation.json")))[query["ip"] ?? ""];
+                    body = place == null ? "{\"status\":375,\"message\":\"IP location failed\"}" : new JObject { ["status"] = 0, ["result"] = place }.ToString();
+                    break;
                 case "FindMaxAppBin":
                     body = JArray.Parse(File.ReadAllText(DataPath("appbin.json"))).OrderByDescending(a => (int)a["Version"]).First().ToString();
                     break;
@@ -76,7 +81,10 @@ namespace MlbWebService
                         body = "";
                         response.ContentType = "application/octet-stream";
                         byte[] content = File.ReadAllBytes(file);
-                        response.OutputStream.Write(content, 0, content.Length);
+                        if (context.Request.HttpMethod != "HEAD")
+                        {
+                            response.OutputStream.Write(content, 0, content.Length);
+                        }
                     }
                     break;
             }

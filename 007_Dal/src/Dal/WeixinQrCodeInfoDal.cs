@@ -29,7 +29,7 @@ namespace Dal
         {
             using (DBContainer db = new DBContainer())
             {
-                return db.weixinQrCodeInfos.AsQueryable<WeixinQrCodeInfo>();
+                return db.weixinQrCodeInfos.ToList().AsQueryable<WeixinQrCodeInfo>();
             }
         }
 
@@ -45,6 +45,7 @@ namespace Dal
                 if (wc != null)
                 {
                     uniteOfWork.Set<WeixinQrCodeInfo>().Attach(wc);
+                    uniteOfWork.Entry(wc).CurrentValues.SetValues(entity);
                     uniteOfWork.Entry(wc).State = System.Data.Entity.EntityState.Modified;
                 }
                 return uniteOfWork.SaveChanges();
