@@ -44,9 +44,9 @@ public class MLBFuncModuleInfoDalTests : DalTestBase
     [Fact]
     public void PagesFilterByNumberAndName()
     {
-        Add(13, "Points check", 2);
-        Add(14, "Times check", 2);
-        Add(15, "Address", 3);
+        SetUpdateTime("MLBFuncModuleInfo", Add(13, "Points check", 2), 1);
+        SetUpdateTime("MLBFuncModuleInfo", Add(14, "Times check", 2), 2);
+        SetUpdateTime("MLBFuncModuleInfo", Add(15, "Address", 3), 3);
         var page = new PageDescriptor { PageCount = 2 };
         Assert.Equal(new[] { 15, 14 }, dal.GetDataByPage(new MLBFuncModuleInfo(), page).Select(q => q.FuncNumber));
         Assert.Equal(3, page.RowCount);

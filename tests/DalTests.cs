@@ -8,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// A new database made from the shipped Schema.sql for each test (the connection string
-/// "DBContainer" names mlb.db beside the tests).
+/// "DBContainer" names mlb.db beside the tests). Times are kept to the second, as SQLite's
+/// DateTime.Now is.
 /// </summary>
 public abstract class DalTestBase
 {
@@ -24,7 +25,7 @@ public abstract class DalTestBase
     /// </summary>
     protected static void Execute(string sql, params object[] values)
     {
-        using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mlb.db")))
+        using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mlb.db") + ";DateTimeFormatString=yyyy-MM-dd HH:mm:ss"))
         using (var command = new SQLiteCommand(sql, connection))
         {
             for (int i = 0; i < values.Length; i++)
@@ -34,6 +35,14 @@ public abstract class DalTestBase
             connection.Open();
             command.ExecuteNonQuery();
         }
+    }
+
+    /// <summary>
+    /// Rows written in one second: gives the row an UpdateTime some minutes from now.
+    /// </summary>
+    protected static void SetUpdateTime(string table, string id, int minutes)
+    {
+        Execute("UPDATE " + table + " SET UpdateTime = @p0 WHERE Id = @p1", DateTime.Now.AddMinutes(minutes), id);
     }
 }
 

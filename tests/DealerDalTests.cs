@@ -89,6 +89,10 @@ public class MLBDealerUserInfoDalTests : DalTestBase
     public void PagesFilterOnlyByTheFieldsGiven()
     {
         var ids = Enumerable.Range(1, 5).Select(i => Register("1380000000" + i, i % 2 == 0 ? "Even" + i : "Odd" + i, null).UserId).ToList();
+        for (int i = 0; i < 5; i++)
+        {
+            SetUpdateTime("MLBDealerUserInfo", ids[i], i);
+        }
         var page = new PageDescriptor { PageCount = 2, PageIndex = 0 };
         var first = dal.GetDataByPage(new MLBDealerUserInfo(), page);
         Assert.Equal(5, page.RowCount);
