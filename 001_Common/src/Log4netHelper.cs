@@ -1,10 +1,12 @@
 using System;
+using System.Configuration;
 using log4net;
 
 namespace Common
 {
     /// <summary>
-    /// Writes through log4net, configured from the log4net section of the host's config file.
+    /// Writes through log4net, configured from the log4net section of the host's config file; a
+    /// host without one logs nothing.
     /// </summary>
     public static class Log4netHelper
     {
@@ -12,7 +14,10 @@ namespace Common
 
         static Log4netHelper()
         {
-            log4net.Config.XmlConfigurator.Configure();
+            if (ConfigurationManager.GetSection("log4net") != null)
+            {
+                log4net.Config.XmlConfigurator.Configure();
+            }
         }
 
         public static void Info(string message)
