@@ -536,8 +536,8 @@ namespace Dal
                         deviceId).JsonStringAppendUnderline(tempMLBDeviceResetPointsLogInfo));
                     dbContainer.Set<MLBDeviceResetPointsLogInfo>().Add(tempMLBDeviceResetPointsLogInfo);
                     result = dbContainer.SaveChanges() > 0;
-                    scope.Complete();
                 }
+                scope.Complete();
             }
             return result;
         }
@@ -702,8 +702,8 @@ namespace Dal
                         #endregion
                         result = dbContainer.SaveChanges() > 0;
                     }
-                    scope.Complete();
                 }
+                scope.Complete();
             }
             return result;
         }

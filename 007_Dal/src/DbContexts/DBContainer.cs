@@ -1,5 +1,6 @@
 using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration.Conventions;
+using System.Transactions;
 using Model;
 
 namespace DbContexts
@@ -13,6 +14,12 @@ namespace DbContexts
         public DBContainer()
             : base("name=DBContainer")
         {
+            // Under a TransactionScope the connection stays open for the context's life, so that
+            // every command runs in the one transaction it enlisted in.
+            if (Transaction.Current != null)
+            {
+                Database.Connection.Open();
+            }
         }
 
         public DbSet<UserInfo> userInfos { get; set; }
