@@ -23,9 +23,11 @@ public class MLBQueryTests : IClassFixture<MlbWebServiceFixture>
         return new[] { pager.Controls[0].Text, pager.Controls[1].Text };
     }
 
-    private static Form StartProgram(params string[] args)
+    private Thread program;
+
+    private Form StartProgram(params string[] args)
     {
-        var thread = new Thread(() => typeof(QueryForm).Assembly.EntryPoint.Invoke(null, new object[] { args }));
+        var thread = program = new Thread(() => typeof(QueryForm).Assembly.EntryPoint.Invoke(null, new object[] { args }));
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
         for (int i = 0; i < 100; i++)
@@ -40,9 +42,13 @@ public class MLBQueryTests : IClassFixture<MlbWebServiceFixture>
         throw new TimeoutException("QueryForm did not open");
     }
 
-    private static void Close(Form form)
+    /// <summary>
+    /// Closes the main window and waits for the program to end.
+    /// </summary>
+    private void Close(Form form)
     {
         form.Invoke(new Action(form.Close));
+        program.Join();
     }
 
     [Fact]

@@ -116,7 +116,7 @@ namespace Dal
             }
             if (!string.IsNullOrWhiteSpace(model.FromDealerUserId))
             {
-                query = query.Where(q => q.FromDealerUserId.Equals(model.FromDealerUserId) || q.ToDealerUserIdOrDeviceId.Equals(model.ToDealerUserIdOrDeviceId));
+                query = query.Where(q => q.FromDealerUserId.Equals(model.FromDealerUserId) || q.ToDealerUserIdOrDeviceId.Equals(model.FromDealerUserId));
             }
             if (model.AuthorizationType != AuthorizationGoodsPointsTimesTypeEnum.无选择)
             {
