@@ -1,13 +1,11 @@
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
-using Common;
 
 namespace Model
 {
     /// <summary>
     /// 商品点数次数授权记录
     /// </summary>
-    public class MLBAuthorizeGoodsPointsTimesUsageRecordInfo
+    public class MLBAuthorizeGoodsPointsTimesUsageRecordInfo : SelectTimeRangeInfo
     {
         public string Id { get; set; }
 
@@ -30,26 +28,5 @@ namespace Model
         public int Points { get; set; }
 
         public string WalletEncryptedDatas { get; set; }
-
-        /// <summary>
-        /// 查询条件：创建时间范围，两者都填时才筛选
-        /// </summary>
-        [NotMapped]
-        public string BeginTime { get; set; }
-
-        [NotMapped]
-        public string EndTime { get; set; }
-
-        [NotMapped]
-        public DateTime SelectBeginTime
-        {
-            get { return BeginTime.StringToSelectBeginTime(); }
-        }
-
-        [NotMapped]
-        public DateTime SelectEndTime
-        {
-            get { return EndTime.StringToSelectEndTime(); }
-        }
     }
 }

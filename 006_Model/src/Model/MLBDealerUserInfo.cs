@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
-using Common;
 using Jalvatia.CommonEnums;
 
 namespace Model
@@ -8,7 +6,7 @@ namespace Model
     /// <summary>
     /// 经销商用户
     /// </summary>
-    public class MLBDealerUserInfo
+    public class MLBDealerUserInfo : SelectTimeRangeInfo
     {
         public string Id { get; set; }
 
@@ -43,26 +41,5 @@ namespace Model
         public UserRankEnum UserRank { get; set; }
 
         public string EMail { get; set; }
-
-        /// <summary>
-        /// 查询条件：创建时间范围，两者都填时才筛选
-        /// </summary>
-        [NotMapped]
-        public string BeginTime { get; set; }
-
-        [NotMapped]
-        public string EndTime { get; set; }
-
-        [NotMapped]
-        public DateTime SelectBeginTime
-        {
-            get { return BeginTime.StringToSelectBeginTime(); }
-        }
-
-        [NotMapped]
-        public DateTime SelectEndTime
-        {
-            get { return EndTime.StringToSelectEndTime(); }
-        }
     }
 }

@@ -1,13 +1,11 @@
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
-using Common;
 
 namespace Model
 {
     /// <summary>
     /// 设备授权加密数据
     /// </summary>
-    public class MLBDeviceAuthorizeEncryptInfo
+    public class MLBDeviceAuthorizeEncryptInfo : SelectTimeRangeInfo
     {
         public string Id { get; set; }
 
@@ -20,26 +18,5 @@ namespace Model
         public string EncryptData { get; set; }
 
         public bool IsEnable { get; set; }
-
-        /// <summary>
-        /// 查询条件：创建时间范围，两者都填时才筛选
-        /// </summary>
-        [NotMapped]
-        public string BeginTime { get; set; }
-
-        [NotMapped]
-        public string EndTime { get; set; }
-
-        [NotMapped]
-        public DateTime SelectBeginTime
-        {
-            get { return BeginTime.StringToSelectBeginTime(); }
-        }
-
-        [NotMapped]
-        public DateTime SelectEndTime
-        {
-            get { return EndTime.StringToSelectEndTime(); }
-        }
     }
 }

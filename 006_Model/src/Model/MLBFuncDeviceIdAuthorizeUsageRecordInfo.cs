@@ -1,13 +1,12 @@
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
-using Common;
 
 namespace Model
 {
     /// <summary>
     /// 设备号功能授权使用记录：正数授权，负数扣点
     /// </summary>
-    public class MLBFuncDeviceIdAuthorizeUsageRecordInfo
+    public class MLBFuncDeviceIdAuthorizeUsageRecordInfo : SelectTimeRangeInfo
     {
         public string Id { get; set; }
 
@@ -30,26 +29,5 @@ namespace Model
         /// </summary>
         [NotMapped]
         public MLBFuncModuleInfo FuncModule { get; set; }
-
-        /// <summary>
-        /// 查询条件：创建时间范围，两者都填时才筛选
-        /// </summary>
-        [NotMapped]
-        public string BeginTime { get; set; }
-
-        [NotMapped]
-        public string EndTime { get; set; }
-
-        [NotMapped]
-        public DateTime SelectBeginTime
-        {
-            get { return BeginTime.StringToSelectBeginTime(); }
-        }
-
-        [NotMapped]
-        public DateTime SelectEndTime
-        {
-            get { return EndTime.StringToSelectEndTime(); }
-        }
     }
 }

@@ -1,13 +1,11 @@
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
-using Common;
 
 namespace Model
 {
     /// <summary>
     /// 功能模块
     /// </summary>
-    public class MLBFuncModuleInfo
+    public class MLBFuncModuleInfo : SelectTimeRangeInfo
     {
         public string Id { get; set; }
 
@@ -24,26 +22,5 @@ namespace Model
         public decimal Price { get; set; }
 
         public DeductionTypeEnum DeductionType { get; set; }
-
-        /// <summary>
-        /// 查询条件：创建时间范围，两者都填时才筛选
-        /// </summary>
-        [NotMapped]
-        public string BeginTime { get; set; }
-
-        [NotMapped]
-        public string EndTime { get; set; }
-
-        [NotMapped]
-        public DateTime SelectBeginTime
-        {
-            get { return BeginTime.StringToSelectBeginTime(); }
-        }
-
-        [NotMapped]
-        public DateTime SelectEndTime
-        {
-            get { return EndTime.StringToSelectEndTime(); }
-        }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
-using Common;
 using Jalvatia.CommonEnums;
 
 namespace Model
@@ -8,7 +6,7 @@ namespace Model
     /// <summary>
     /// 上传的升级文件
     /// </summary>
-    public class MLBUploadFilesInfo
+    public class MLBUploadFilesInfo : SelectTimeRangeInfo
     {
         public string Id { get; set; }
 
@@ -29,26 +27,5 @@ namespace Model
         public int Version { get; set; }
 
         public string Remark { get; set; }
-
-        /// <summary>
-        /// 查询条件：创建时间范围，两者都填时才筛选
-        /// </summary>
-        [NotMapped]
-        public string BeginTime { get; set; }
-
-        [NotMapped]
-        public string EndTime { get; set; }
-
-        [NotMapped]
-        public DateTime SelectBeginTime
-        {
-            get { return BeginTime.StringToSelectBeginTime(); }
-        }
-
-        [NotMapped]
-        public DateTime SelectEndTime
-        {
-            get { return EndTime.StringToSelectEndTime(); }
-        }
     }
 }

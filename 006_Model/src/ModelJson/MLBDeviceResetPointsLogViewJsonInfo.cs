@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
-using Common;
 using Model;
 
 namespace ModelJson
@@ -8,7 +6,7 @@ namespace ModelJson
     /// <summary>
     /// 设备号清零记录查询
     /// </summary>
-    public class MLBDeviceResetPointsLogViewJsonInfo
+    public class MLBDeviceResetPointsLogViewJsonInfo : SelectTimeRangeInfo
     {
         public string DeviceId { get; set; }
 
@@ -31,26 +29,5 @@ namespace ModelJson
         public DateTime CreateTime { get; set; }
 
         public DateTime UpdateTime { get; set; }
-
-        /// <summary>
-        /// 查询条件：创建时间范围，两者都填时才筛选
-        /// </summary>
-        [NotMapped]
-        public string BeginTime { get; set; }
-
-        [NotMapped]
-        public string EndTime { get; set; }
-
-        [NotMapped]
-        public DateTime SelectBeginTime
-        {
-            get { return BeginTime.StringToSelectBeginTime(); }
-        }
-
-        [NotMapped]
-        public DateTime SelectEndTime
-        {
-            get { return EndTime.StringToSelectEndTime(); }
-        }
     }
 }

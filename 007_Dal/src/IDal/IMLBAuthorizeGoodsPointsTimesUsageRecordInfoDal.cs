@@ -6,7 +6,6 @@ namespace IDal
     using ModelJson;
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     public interface IMLBAuthorizeGoodsPointsTimesUsageRecordInfoDal : IDisposable
     {

@@ -1,11 +1,8 @@
 namespace IDal
 {
     using Common;
-    using Jalvatia.Common;
-    using Jalvatia.CommonEnums;
     using Model;
     using System;
-    using System.Linq;
 
     public interface IMLBDeviceTrackTrajectoryInfoDal : IDisposable
     {

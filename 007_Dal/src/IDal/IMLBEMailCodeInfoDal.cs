@@ -1,9 +1,6 @@
 namespace IDal
 {
-    using Jalvatia.Common;
-    using Model;
     using System;
-    using System.Linq;
 
     public interface IMLBEMailCodeInfoDal : IDisposable
     {

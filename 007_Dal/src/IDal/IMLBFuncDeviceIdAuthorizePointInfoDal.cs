@@ -1,6 +1,5 @@
 namespace IDal
 {
-    using Model;
     using System;
 
     public interface IMLBFuncDeviceIdAuthorizePointInfoDal : IDisposable

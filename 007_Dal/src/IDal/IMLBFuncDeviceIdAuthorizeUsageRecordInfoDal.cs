@@ -1,12 +1,10 @@
 namespace IDal
 {
     using Jalvatia.Common;
-    using Jalvatia.CommonEnums;
     using Model;
     using ModelJson;
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     public interface IMLBFuncDeviceIdAuthorizeUsageRecordInfoDal : IDisposable
     {

@@ -5,7 +5,6 @@ namespace IDal
     using ModelJson;
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     public interface IMLBGoodsInfoDal : IDisposable
     {

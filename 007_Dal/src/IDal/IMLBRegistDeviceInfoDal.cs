@@ -1,7 +1,5 @@
 namespace IDal
 {
-    using Jalvatia.Common;
-    using Model;
     using System;
 
     public interface IMLBRegistDeviceInfoDal : IDisposable

@@ -1,8 +1,6 @@
 namespace IDal
 {
-    using Model;
     using System;
-    using System.Linq;
 
     public interface ISysSetInfoDal : IDisposable
     {

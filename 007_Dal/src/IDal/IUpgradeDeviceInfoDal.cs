@@ -1,11 +1,9 @@
 namespace IDal
 {
-    using Jalvatia.Common;
     using Model;
     using ModelJson;
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     public interface IUpgradeDeviceInfoDal : IDisposable
     {

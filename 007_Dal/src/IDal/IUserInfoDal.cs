@@ -2,7 +2,6 @@ namespace IDal
 {
     using Model;
     using System;
-    using System.Linq;
 
     public interface IUserInfoDal : IDisposable
     {
