@@ -131,7 +131,7 @@ public class MLBUploadFilesInfoDalTests : DalTestBase, IClassFixture<MlbWebServi
         Assert.Equal("mcu_v1.bin", dal.GetDataByPage(new MLBUploadFilesInfo { FileType = UploadFileTypeEnum.Null, OriginalName = "mcu" }, page).Single().OriginalName);
         Assert.Equal(ReturnResult.成功, dal.DeleteDataById(immo.Id));
         Assert.Equal(ReturnResult.Error, dal.DeleteDataById(immo.Id));
-        Assert.Equal(1, dal.GetDataByPage(new MLBUploadFilesInfo { FileType = UploadFileTypeEnum.Null }, page).Count);
+        Assert.Single(dal.GetDataByPage(new MLBUploadFilesInfo { FileType = UploadFileTypeEnum.Null }, page));
     }
 }
 

@@ -151,7 +151,7 @@ public class MLBDeviceAuthorizeEncryptInfoDalTests : DalTestBase
             Assert.Equal(2, dal.GetDataByPage(new MLBDeviceAuthorizeEncryptInfo(), page).Count);
             Assert.Equal(Jalvatia.Common.ReturnResult.成功, dal.DeleteDataById(dev01.Id));
             Assert.Equal(Jalvatia.Common.ReturnResult.NoData, dal.DeleteDataById(dev01.Id));
-            Assert.Equal(1, dal.GetDataByPage(new MLBDeviceAuthorizeEncryptInfo(), page).Count);
+            Assert.Single(dal.GetDataByPage(new MLBDeviceAuthorizeEncryptInfo(), page));
         }
     }
 }
