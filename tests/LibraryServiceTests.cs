@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Common;
 using ResourceConfig;
@@ -60,6 +61,10 @@ public class LibraryServiceTests : IClassFixture<MlbWebServiceFixture>
     {
         Assert.True((Files + "logo.png").CheckImageUrlIsOk());
         Assert.False((Files + "missing.png").CheckImageUrlIsOk());
+        // nothing listens on port 1: not OK, and no exception
+        Assert.False("http://127.0.0.1:1/logo.png".CheckImageUrlIsOk());
+        // each check closes its response, so more checks than a host's two connections all end
+        Assert.True(Task.Run(() => Enumerable.Range(0, 4).All(i => (Files + "logo.png").CheckImageUrlIsOk())).Wait(20000));
         string folder = Path.Combine(Path.GetTempPath(), "weixin" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         (Files + "logo.png").SaveImageToLocal(folder, "qr.png");
         using (var saved = Image.FromFile(folder + "qr.png"))

@@ -172,12 +172,18 @@ namespace Common
 
         /// <summary>
         /// Any network or HTTP error status throws. Image.FromStream keeps reading the stream, so
-        /// it must stay open while the image is in use.
+        /// the body is copied into a memory stream that stays with the image, and the response is
+        /// closed.
         /// </summary>
         public static Image GetImageFromUrl(this string url)
         {
             var webRequest = WebRequest.Create(url);
-            return Image.FromStream(webRequest.GetResponse().GetResponseStream());
+            using (var response = webRequest.GetResponse())
+            {
+                var memory = new MemoryStream();
+                response.GetResponseStream().CopyTo(memory);
+                return Image.FromStream(memory);
+            }
         }
 
 

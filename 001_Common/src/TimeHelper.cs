@@ -39,13 +39,14 @@ namespace Common
 
         public static string StringToSqliteSelectBeginTime(this string time)
         {
-            // Fixed-width, zero-padded text, so that SQLite text comparison orders it as time.
-            return Convert.ToDateTime(time).ToString("yyyy-MM-dd 00:00:00");
+            // Fixed-width, zero-padded text, so that SQLite text comparison orders it as time. The
+            // colons are escaped so the culture's time separator is not used.
+            return Convert.ToDateTime(time).ToString(@"yyyy-MM-dd 00\:00\:00");
         }
 
         public static string StringToSqliteSelectEndTime(this string time)
         {
-            return Convert.ToDateTime(time).ToString("yyyy-MM-dd 23:59:59");
+            return Convert.ToDateTime(time).ToString(@"yyyy-MM-dd 23\:59\:59");
         }
 
 

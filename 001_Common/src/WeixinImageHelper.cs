@@ -29,9 +29,11 @@ namespace Common
                 var ta = imageUrl.CheckImageUrl();
                 if (ta.Item1)
                 {
-                    var image = System.Drawing.Image.FromStream(ta.Item2.GetResponse().GetResponseStream());
-                    image.Save(url);
-                    image.Dispose();
+                    using (var response = ta.Item2.GetResponse())
+                    using (var image = System.Drawing.Image.FromStream(response.GetResponseStream()))
+                    {
+                        image.Save(url);
+                    }
                 }
             }
             catch (Exception exc)
@@ -42,14 +44,21 @@ namespace Common
 
         public static bool CheckImageUrlIsOk(this string imageUrl)
         {
-            return CheckImageUrl(imageUrl).Item1;
+            var ta = CheckImageUrl(imageUrl);
+            if (ta.Item1)
+            {
+                ta.Item2.GetResponse().Close();
+            }
+            return ta.Item1;
         }
 
 
 
         /// <summary>
         /// An HTTP error status comes as a WebException; its Response is read so the call returns
-        /// false instead of throwing. Returns the request together with the result.
+        /// false instead of throwing, as does a failure with no response (host unreachable, timeout).
+        /// Returns the request together with the result; an OK response stays open for the caller,
+        /// who reads and closes it through the request's GetResponse, and any other is closed here.
         /// </summary>
         public static Tuple<bool, WebRequest> CheckImageUrl(this string imageUrl)
         {
@@ -69,9 +78,13 @@ namespace Common
 
 
             // "OK" is status 200; redirects and other 2xx codes count as not OK.
-            if (webResp.StatusCode.ToString() == "OK")
+            if (webResp?.StatusCode.ToString() == "OK")
             {
                 isOk = true;
+            }
+            else
+            {
+                webResp?.Close();
             }
             return new Tuple<bool, WebRequest>(isOk, reqFP);
 

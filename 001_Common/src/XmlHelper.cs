@@ -38,7 +38,7 @@ namespace Common
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(path);
-                XmlNode xn = doc.SelectSingleNode($@"//appSettings"); 
+                XmlNode xn = doc.SelectSingleNode($@"//appSettings") ?? doc.DocumentElement.AppendChild(doc.CreateElement("appSettings"));
 
                 var node = (XmlElement)xn.SelectSingleNode($@"//add[@key=""{key}""]");
                 //如果找到元素则保存元素的值
