@@ -22,6 +22,7 @@ public class ResourceHelperTests
     {
         Assert.Equal("zh-CN", ResourceHelper.SetCurrentCulture("en-US").Name);
         Assert.Equal("zh-CN", File.ReadAllText(LocalCulture));
+        Assert.Equal("zh-CN", ResourceHelper.SetCurrentCulture().Name);
         Assert.Equal("该服务器ID没有数据", ResourceHelper.getMsg("SererIdNotData"));
         Assert.Equal("en-US", ResourceHelper.SetCurrentCulture("zh-CN").Name);
         Assert.Equal("en-US", ResourceHelper.ReadTxtFileContent(LocalCulture));
@@ -48,7 +49,7 @@ public class ResourceHelperTests
         form.Controls.Add(unknown);
         ResourceHelper.SetControlLanguage(form, ResourceHelper.GetCurrentCulture(null), new CultureInfo("zh-CN"));
         Assert.Equal("请输入正确的服务器ID", label.Text);
-        // a name with no text in the resources leaves the control empty
-        Assert.Equal("", unknown.Text);
+        // a name with no text in the resources keeps the control's text
+        Assert.Equal("keep", unknown.Text);
     }
 }

@@ -30,7 +30,7 @@ namespace ResourceConfig
             if (control.GetType().BaseType.Name == "Form")
             {
                 formName = control.Name;
-                control.Text = getMsg(control.Name);
+                control.Text = getMsg(control.Name) ?? control.Text;
             }
 
             for (int i = 0; i < control.Controls.Count; i++)
@@ -72,7 +72,7 @@ namespace ResourceConfig
                             // The tab key is the form name followed by the page name, e.g.
                             // "MainForm" and "tabPage1" give "MainFormtabPage1". Below a form,
                             // formName is null and the key is the page name alone.
-                            tbc.TabPages[j].Text = getMsg(formName + tbc.TabPages[j].Name);
+                            tbc.TabPages[j].Text = getMsg(formName + tbc.TabPages[j].Name) ?? tbc.TabPages[j].Text;
                             SetControlLanguage(tbc.TabPages[j]);
                         }
                         break;
@@ -91,7 +91,8 @@ namespace ResourceConfig
             try
             {
                 // GetString returns null for a missing key rather than throwing, so the fallback
-                // below applies only when the lookup itself fails.
+                // below applies only when the lookup itself fails; the callers that set control
+                // text keep the text for a null.
                 strValue = GetCurrentCulture().GetString(strId, GetCultureInfo());//取指定语言环境的string
             }
             catch
@@ -113,11 +114,11 @@ namespace ResourceConfig
             string strValue = null;
             try
             {
-                strValue = GetCurrentCulture().GetString(ctl.Name, GetCultureInfo());
+                strValue = GetCurrentCulture().GetString(ctl.Name, GetCultureInfo()) ?? ctl.Text;
             }
             catch
             {
-                // When the lookup fails, the control keeps its current text.
+                // When the lookup fails or the name has no entry, the control keeps its current text.
                 strValue = ctl.Text;
             }
             return strValue;
@@ -145,7 +146,7 @@ namespace ResourceConfig
             CultureInfo cultureInfo = null;
             if ("zh-CN".Equals(GetOSCurrentCultureName()))
             {
-                cultureInfo = new CultureInfo("en-US");
+                cultureInfo = new CultureInfo("zh-CN");
             }
             else {
                 cultureInfo = new CultureInfo("en-US");
@@ -248,7 +249,7 @@ namespace ResourceConfig
             if (control.GetType().BaseType.Name == "Form")
             {
                 formName = control.Name;
-                control.Text = getMsg(control.Name, resourceManager, cultureInfo);
+                control.Text = getMsg(control.Name, resourceManager, cultureInfo) ?? control.Text;
             }
 
             for (int i = 0; i < control.Controls.Count; i++)
@@ -282,9 +283,7 @@ namespace ResourceConfig
                         TabControl tbc = (TabControl)control.Controls[i];
                         for (int j = 0; j < tbc.TabCount; j++)
                         {
-                            // Tab page text goes through the one-argument getMsg, so it uses the
-                            // culture stored in the file rather than the cultureInfo passed in.
-                            tbc.TabPages[j].Text = getMsg(formName + tbc.TabPages[j].Name);
+                            tbc.TabPages[j].Text = getMsg(formName + tbc.TabPages[j].Name, resourceManager, cultureInfo) ?? tbc.TabPages[j].Text;
                             SetControlLanguage(tbc.TabPages[j], resourceManager, cultureInfo);
                         }
                         break;
@@ -293,7 +292,7 @@ namespace ResourceConfig
                         for (int j = 0; j < dataGridView.Columns.Count; j++)
                         {
                             // Column headers are keyed by the column's Name alone.
-                            dataGridView.Columns[j].HeaderText = getMsg(dataGridView.Columns[j].Name, resourceManager, cultureInfo);
+                            dataGridView.Columns[j].HeaderText = getMsg(dataGridView.Columns[j].Name, resourceManager, cultureInfo) ?? dataGridView.Columns[j].HeaderText;
                         }
                         break;
                 }
@@ -334,7 +333,7 @@ namespace ResourceConfig
             string strValue = null;
             try
             {
-                strValue = resourceManager.GetString(ctl.Name, cultureInfo);
+                strValue = resourceManager.GetString(ctl.Name, cultureInfo) ?? ctl.Text;
             }
             catch
             {
