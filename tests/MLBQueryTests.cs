@@ -111,6 +111,12 @@ public class MLBQueryTests : IClassFixture<MlbWebServiceFixture>
             Assert.Equal("1/2", PagerTexts(history)[1]);
             ((ComboBox)pager.Controls[2]).SelectedIndex = 1;
             Assert.Equal(3, grid.Rows.Count);
+            // on page 1 the rows go away: no page to go to, so Next and Last do nothing
+            ((Button)pager.Controls[3]).PerformClick();
+            pager.TotalRows = 0;
+            ((Button)pager.Controls[5]).PerformClick();
+            ((Button)pager.Controls[6]).PerformClick();
+            Assert.Equal("0/0", PagerTexts(history)[1]);
             history.Close();
         }
     }
@@ -130,6 +136,23 @@ public class MLBQueryTests : IClassFixture<MlbWebServiceFixture>
             Assert.Equal(new[] { "Total 0", "0/0" }, PagerTexts(history));
             Assert.False(Find<PageSelector>(history, "pageSelector").CanGotoNextPage);
         }
+    }
+
+    [Fact]
+    public void EmptyAnswerShowsNoCodes()
+    {
+        var listener = new System.Net.HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:8091/");
+        listener.Start();
+        // answers every request with an empty body until closed
+        new Thread(() => { try { while (true) listener.GetContext().Response.Close(); } catch (System.Net.HttpListenerException) { } }) { IsBackground = true }.Start();
+        ProgramMainString.ProgramArg = new ProgramArgInfo { DeviceId = Device, ServerURL = "http://127.0.0.1:8091" };
+        using (var history = new QueryCodeForm())
+        {
+            history.Show();
+            Assert.Equal(new[] { "Total 0", "0/0" }, PagerTexts(history));
+        }
+        listener.Close();
     }
 }
 

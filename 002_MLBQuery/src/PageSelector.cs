@@ -197,7 +197,9 @@ namespace MLBQuery
                 }
                 else
                 {
-                    // No drop-down entry exists for page 0, so the event is raised here directly.
+                    // No drop-down entry exists for page 0, so every button is off and the event is
+                    // raised here directly.
+                    CanGotoLastPage = CanGotoNextPage = CanGotoPrePage = CanGotoFirstPage = false;
                     System.EventArgs myE = new System.EventArgs();
                     if (CurPageChanged != null)
                     {
@@ -281,6 +283,7 @@ namespace MLBQuery
                 }
                 else
                 {
+                    firstPageImage = null;
                     firstPageButton.Text = "|<";
                     setButtonImage(firstPageButton, null);
                     MyLayout();
@@ -305,6 +308,7 @@ namespace MLBQuery
                 }
                 else
                 {
+                    prePageImage = null;
                     prePageButton.Text = "<";
                     setButtonImage(prePageButton, null);
                     MyLayout();
@@ -328,6 +332,7 @@ namespace MLBQuery
                 }
                 else
                 {
+                    nextPageImage = null;
                     nextPageButton.Text = ">";
                     setButtonImage(nextPageButton, null);
                     MyLayout();
@@ -351,6 +356,7 @@ namespace MLBQuery
                 }
                 else
                 {
+                    lastPageImage = null;
                     lastPageButton.Text = ">|";
                     setButtonImage(lastPageButton, null);
                     MyLayout();
@@ -441,15 +447,14 @@ namespace MLBQuery
         private void setRowsText()
         {
             // Without a "?" the label shows Total followed by the row count. With one, "?" is
-            // replaced by the current page number. It is refreshed only when TotalRows or RowsText
-            // is set.
+            // replaced by the row count. It is refreshed when TotalRows or RowsText is set.
             if (rowsText.IndexOf("?") == -1)
             {
                 totalRowsLabel.Text = "Total " + TotalRows ?? "" + "";
             }
             else
             {
-                totalRowsLabel.Text = rowsText.Replace("?", curPage.ToString());
+                totalRowsLabel.Text = rowsText.Replace("?", TotalRows.ToString());
             }
         }
         public PageSelector()

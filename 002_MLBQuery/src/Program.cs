@@ -36,8 +36,8 @@ namespace MLBQuery
                 {
                     
                     // The config is read after the argument, so its URLs override any given there.
-                    // A missing or unreadable file is only written to the console, and startup
-                    // continues.
+                    // A missing or unreadable file is shown in a message box, and startup continues
+                    // with any URL the argument gave.
                     string json = System.IO.File.ReadAllText(Application.StartupPath + "\\config.json");
                     ConfigData cd = Newtonsoft.Json.JsonConvert.DeserializeObject<ConfigData>(json);
 
@@ -50,7 +50,7 @@ namespace MLBQuery
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine(ex.Message);
+                    MessageBox.Show(ex.Message);
                 }
 
              }

@@ -21,7 +21,8 @@ namespace MLBQuery
         private void SetPageSelector()
         {
             // Asks for one row per page only to learn the total. Setting TotalRows then moves the
-            // pager to page 1, and its CurPageChanged loads the real rows.
+            // pager to page 1, and its CurPageChanged loads the real rows. An empty answer counts as
+            // no rows.
             string url = ProgramMainString.ProgramArg.ServerURL + "/api/query_code";
 
             var pars = new Dictionary<string, object>();
@@ -31,7 +32,7 @@ namespace MLBQuery
             string str = HttpHelper.GetDataAPI(url, pars);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<Page<List<DiscountCodeData>>>(str);
 
-            pageSelector.TotalRows = result.total;
+            pageSelector.TotalRows = result == null ? 0 : result.total;
         }
 
         private void QueryCodeForm_Load(object sender, EventArgs e)
@@ -64,7 +65,7 @@ namespace MLBQuery
             string str = HttpHelper.GetData(url, pars);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<Page<List<DiscountCodeData>>>(str);
 
-            dgList.DataSource = result.rows;
+            dgList.DataSource = result?.rows;
         }
 
         /// <summary>

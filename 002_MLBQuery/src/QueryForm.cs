@@ -31,7 +31,7 @@ namespace MLBQuery
             string str = HttpHelper.GetDataAPI(url, pars);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<Page<List<MLBUserData>>>(str);
 
-            pageSelector.TotalRows = result.total;
+            pageSelector.TotalRows = result == null ? 0 : result.total;
         }
 
         private void QueryForm_Load(object sender, EventArgs e)
@@ -58,7 +58,7 @@ namespace MLBQuery
             string str = HttpHelper.GetData(url, pars);
             var result = Newtonsoft.Json.JsonConvert.DeserializeObject<Page<List<MLBUserData>>>(str);
 
-            dgList.DataSource = result.rows;
+            dgList.DataSource = result?.rows;
         }
 
         private void btnQueryCode_Click(object sender, EventArgs e)
