@@ -121,11 +121,17 @@ public class MLBDealerUserInfoDalTests : DalTestBase
     {
         var a = Register("13800000001", "Alpha", null);
         var b = Register("13800000002", "Beta", null);
+        var log = new log4net.Appender.MemoryAppender();
+        log4net.Config.BasicConfigurator.Configure(log);
         Assert.False(dal.DestroyDealerUserInfo(new DealerUserJsonInfo { PhoneCode = "86", Mobile = "13800000001", Password = "wrong" }));
         Assert.True(dal.DestroyDealerUserInfo(new DealerUserJsonInfo { PhoneCode = "86", Mobile = "13800000001", Password = "pw-13800000001" }));
         Assert.Null(dal.GetModelByUserId(a.UserId));
         Assert.Equal(ReturnResult.成功, dal.DeleteDataById(b.UserId));
         Assert.Equal(ReturnResult.失败, dal.DeleteDataById(b.UserId));
+        // the log names the deleted users, with no password hash or phone number
+        Assert.Equal(2, log.GetEvents().Count(q => q.RenderedMessage.Contains(a.UserId) || q.RenderedMessage.Contains(b.UserId)));
+        Assert.DoesNotContain(log.GetEvents(), q => q.RenderedMessage.Contains(EncryptString.Md5Encrypt("pw-13800000001")) || q.RenderedMessage.Contains("13800000002"));
+        log4net.LogManager.ResetConfiguration();
     }
 }
 
@@ -157,6 +163,8 @@ public class MLBEMailCodeInfoDalTests : DalTestBase
     {
         using (var dal = new MLBEMailCodeInfoDal())
         {
+            // a code asked for two minutes ago, then a new one: the new one counts
+            Execute("INSERT INTO MLBEMailCodeInfo (Id, CreateTime, UpdateTime, EMail, Code) VALUES ('older', @p0, @p0, 'a@example.com', '111111')", DateTime.Now.AddMinutes(-2));
             Assert.True(dal.AddData("a@example.com", "123456"));
             Execute("INSERT INTO MLBEMailCodeInfo (Id, CreateTime, UpdateTime, EMail, Code) VALUES ('old', @p0, @p0, 'b@example.com', '654321')", DateTime.Now.AddMinutes(-10));
             Assert.Equal("123456", dal.GetCodeByEmail("a@example.com", 5));

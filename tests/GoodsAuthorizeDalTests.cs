@@ -91,7 +91,8 @@ public class MLBAuthorizeGoodsPointsTimesUsageRecordInfoDalTests : PointsDalTest
         dal.AdminUserAuthorizeDealerUserGoodsPointsTimes(chinaTimes, "vip1", Points(10), admin, "W");
         dal.AdminUserAuthorizeDealerUserGoodsPointsTimes(abroadTimes, "vip1", Points(10), admin, "W");
         dal.AdminUserAuthorizeDealerUserGoodsPointsTimes(chinaPoints, "vip2", Points(7), admin, "W");
-        Assert.Equal(new[] { 10, 0, 10 }, Counts("vip1"));
+        dal.AdminUserAuthorizeDealerUserGoodsPointsTimes(new MLBGoodsInfo { Id = "abroadPoints", AreaCode = "1", DeductionType = DeductionTypeEnum.点数 }, "vip1", Points(3), admin, "W");
+        Assert.Equal(new[] { 10, 3, 10 }, Counts("vip1"));
         Assert.Equal(new[] { 0, 7, 0 }, Counts("vip2"));
         // rank 2-abroad takes no China goods, 2-China no abroad goods: 成功, and nothing saved
         int records = Records();
@@ -105,7 +106,7 @@ public class MLBAuthorizeGoodsPointsTimesUsageRecordInfoDalTests : PointsDalTest
 
         Assert.Equal(ReturnResult.成功, dal.DealerUserAuthorizeDealerUserGoodsPointsTimes(abroadTimes, "vip3", Points(4), new DealerUserJsonInfo { UserId = "vip1" }, "W-FROM", "W-TO"));
         Assert.Equal(new[] { 0, 0, 4 }, Counts("vip3"));
-        Assert.Equal(new[] { 10, 0, 6 }, Counts("vip1"));
+        Assert.Equal(new[] { 10, 3, 6 }, Counts("vip1"));
         Assert.Equal(ReturnResult.成功, dal.DealerUserAuthorizeDealerUserGoodsPointsTimes(chinaTimes, "vip2", Points(3), new DealerUserJsonInfo { UserId = "vip1" }, "W", "W"));
         Assert.Equal(new[] { 3, 7, 0 }, Counts("vip2"));
         Assert.Equal(ReturnResult.成功, dal.AdminUserAuthorizeDeviceIdGoodsPointsTimes(abroadTimes, Abroad, Points(5), admin, "W-US"));

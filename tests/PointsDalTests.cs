@@ -145,6 +145,7 @@ public class MLBFinalPointsTimesInfoDalTests : PointsDalTestBase
         using (var db = new DBContainer())
         {
             Assert.Equal(new[] { -4, -2, 3 }, db.mLBDeviceIdAuthorizeUsageRecordInfos.Select(q => q.Points).OrderBy(q => q));
+            Assert.Equal(DeductionTypeEnum.境外次数, db.mLBDeviceIdAuthorizeUsageRecordInfos.Single(q => q.Points == -2).DeductionType);
             var log = db.mLBDeviceResetPointsLogInfos.OrderBy(q => q.FinalAbroadTimes).First();
             Assert.Equal(new object[] { MLBDeviceResetPointsTypeEnum.设备号减点, -2, 2, "1" }, new object[] { log.ResetType, log.FinalAbroadTimes, log.OriginalFinalAbroadTimes, log.AreaCode });
         }

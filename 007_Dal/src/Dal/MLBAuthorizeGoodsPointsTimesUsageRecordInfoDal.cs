@@ -781,10 +781,16 @@ namespace Dal
                 }
                 else
                 {
-                    // Every goods whose AreaCodeType is not 国区 lands in FinalAbroadTimes, whatever
-                    // its DeductionType. A 外区 点数 goods granting 8 therefore adds 8 abroad times
-                    // and no points.
-                    result.FinalAbroadTimes = points;
+                    // Every goods whose AreaCodeType is not 国区 lands in FinalAbroadTimes, or in
+                    // FinalPoints when its DeductionType is 点数.
+                    if (goodsInfo.DeductionType == DeductionTypeEnum.点数)
+                    {
+                        result.FinalPoints = points;
+                    }
+                    else
+                    {
+                        result.FinalAbroadTimes = points;
+                    }
                 }
 
                 return result;

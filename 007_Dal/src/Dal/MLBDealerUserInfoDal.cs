@@ -193,7 +193,7 @@ namespace Dal
                 var model = uniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.PhoneCode == userInfo.PhoneCode && q.Mobile == userInfo.Mobile && q.Password == userInfo.Password);
                 if (model != null)
                 {
-                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DestroyDealerUserInfo_Success", model));
+                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DestroyDealerUserInfo_Success", new { model.Id }));
                     uniteOfWork.Set<MLBDealerUserInfo>().Remove(model);
                     isSuccess = uniteOfWork.SaveChanges() > 0;
                 }
@@ -262,7 +262,7 @@ namespace Dal
                 var model = uniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == userInfo.Id);
                 if (model != null)
                 {
-                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_UpdateDealerUserInfo0", model));
+                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_UpdateDealerUserInfo0", new { model.Id, model.IsValidated, model.IsEnabled, model.UserRank }));
                     model.IsValidated = userInfo.IsValidated;
                     model.IsEnabled = userInfo.IsEnabled;
                     model.UserRank = userInfo.UserRank;
@@ -274,7 +274,7 @@ namespace Dal
                     uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UserRank).IsModified = true;
 
                     uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UpdateTime).IsModified = true;
-                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_UpdateDealerUserInfo1", model));
+                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_UpdateDealerUserInfo1", new { model.Id, model.IsValidated, model.IsEnabled, model.UserRank }));
                     result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.失败;
                 }
             }
@@ -437,7 +437,7 @@ namespace Dal
                 var model = uniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.Id == id);
                 if (model != null)
                 {
-                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_V_MLBDealerUser_DeleteDataById_Success", model));
+                    Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_V_MLBDealerUser_DeleteDataById_Success", new { model.Id }));
                     uniteOfWork.mLBDealerUserInfos.Remove(model);
                     result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.失败;
                 }

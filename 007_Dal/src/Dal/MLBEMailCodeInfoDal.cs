@@ -31,9 +31,8 @@ namespace Dal
                 // Only codes created within the last `minutes` minutes count. An older code yields
                 // null.
                 var dtBeginTime = DateTime.Now.AddMinutes(-minutes);
-                // Returns the code of the first row found, or null when there is none in the
-                // window.
-                var func = uniteWork.mLBEMailCodeInfos.Where(q => q.EMail == email && q.CreateTime >= dtBeginTime && q.CreateTime <= DateTime.Now).FirstOrDefault();
+                // Returns the code of the newest row in the window, or null when there is none.
+                var func = uniteWork.mLBEMailCodeInfos.Where(q => q.EMail == email && q.CreateTime >= dtBeginTime && q.CreateTime <= DateTime.Now).OrderByDescending(q => q.CreateTime).FirstOrDefault();
                 if (func != null)
                 {
                     code = func.Code;

@@ -639,7 +639,7 @@ namespace Dal
                                 }
                                 if (jsonModel.FinalAbroadTimes != 0)
                                 {
-                                    tempDeductionType = DeductionTypeEnum.中国次数;
+                                    tempDeductionType = DeductionTypeEnum.境外次数;
                                     var tempAbroadTimesModel = new MLBDeviceIdAuthorizeUsageRecordInfo
                                     {
                                         Id = MyCommonClass.NewTableId(),

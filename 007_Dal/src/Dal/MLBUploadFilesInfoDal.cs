@@ -17,6 +17,7 @@ namespace Dal
         /// 当前检查升级服务器的次数
         /// </summary>
         static int tempCheckServerCount = 0;
+        private static readonly object tempCheckServerCountLock = new object();
         public void Dispose()
         {
         }
@@ -171,12 +172,16 @@ namespace Dal
             }
             else
             {
-                if (tempCheckServerCount >= datas.Count)
+                // Requests share the counter, so the check, the read and the step are done together.
+                lock (tempCheckServerCountLock)
                 {
-                    tempCheckServerCount = 0;
+                    if (tempCheckServerCount >= datas.Count)
+                    {
+                        tempCheckServerCount = 0;
+                    }
+                    reData = datas[tempCheckServerCount];
+                    tempCheckServerCount++;
                 }
-                reData = datas[tempCheckServerCount];
-                tempCheckServerCount++;
             }
 
             return reData;
