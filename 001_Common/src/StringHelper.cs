@@ -331,8 +331,7 @@ namespace Common
             bool same = true;
             if (vin[8] >= '0' && vin[8] <= '9')
             {
-                // 48 is '0'.
-                checkValue = vin[8] - 48;
+                checkValue = vin[8] - '0';
             }
             else
             {

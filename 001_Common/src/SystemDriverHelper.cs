@@ -24,23 +24,23 @@ namespace Common
         public static bool IsExistCheckDriver(this string name)
         {
 
-            bool isExsit = false;
-            foreach (var item in GetHarewareInfo())
+            bool isExist = false;
+            foreach (var item in GetHardwareInfo())
             {
                 if (item.ToLower().Contains("ch34".ToLower()))
                 {
-                    isExsit = true;
+                    isExist = true;
                     break;
                 }
             }
-            return isExsit;
+            return isExist;
 
         }
 
         /// <summary>
         /// Lists the names of all Plug and Play devices; devices with no Name are left out.
         /// </summary>
-        private static string[] GetHarewareInfo()
+        private static string[] GetHardwareInfo()
         {
             List<string> strs = new List<string>();
             try
@@ -84,14 +84,14 @@ namespace Common
         /// </summary>
         public static Tuple<bool, string, string> CheckDriverByCh341(ResourceManager resourceManager, CultureInfo cultureInfo)
         {
-            var tp1 = CheckCh340ComNum();
+            var ch340Port = CheckCh340ComNum();
 
             string msg = null;
-            if (!tp1.Item1)
+            if (!ch340Port.Item1)
             {
                 msg = ResourceHelper.getMsg("NoUSBDriveInstalled", resourceManager, cultureInfo);
             }
-            return new Tuple<bool, string, string>(tp1.Item1, msg, tp1.Item2);
+            return new Tuple<bool, string, string>(ch340Port.Item1, msg, ch340Port.Item2);
         }
 
 
@@ -105,13 +105,13 @@ namespace Common
         /// </summary>
         private static bool IsFileExistsAndStart(this string address)
         {
-            bool isFileEx = false;
+            bool isFileExists = false;
             if (File.Exists(address))
             {
-                isFileEx = true;
+                isFileExists = true;
                 address.ProcessStartExe();
             }
-            return isFileEx;
+            return isFileExists;
         }
 
 
@@ -161,32 +161,32 @@ namespace Common
 
         public static bool GetCh340ComNum(this string name)
         {
-            bool isExsit = false;
-            foreach (var item in GetHarewareInfo(HardwareEnum.Win32_PnPEntity, "Name"))
+            bool isExist = false;
+            foreach (var item in GetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name"))
             {
                 if (item.Length >= StringHelper.Ch340PortLength && item.Contains(StringHelper.CH340))
                 {
-                    isExsit = true;
+                    isExist = true;
                     break;
                 }
             }
-            return isExsit;
+            return isExist;
         }
 
         public static Tuple<bool, string> CheckCh340ComNum()
         {
-            bool isExsit = false;
+            bool isExist = false;
             string resultPort = null;
             try
             {
-                foreach (var item in GetHarewareInfo(HardwareEnum.Win32_PnPEntity, "Name"))
+                foreach (var item in GetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name"))
                 {
                     // The first matching device wins. A name with no ")" makes ConvertCh340Port
                     // throw.
                     if (item.Length >= StringHelper.Ch340PortLength && item.Contains(StringHelper.CH340))
                     {
                         resultPort = item.ConvertCh340Port();
-                        isExsit = true;
+                        isExist = true;
                         break;
                     }
                 }
@@ -195,14 +195,14 @@ namespace Common
             {
                 throw exc;
             }
-            return new Tuple<bool, string>(isExsit, resultPort);
+            return new Tuple<bool, string>(isExist, resultPort);
         }
 
         /// <summary>
         /// propKey must be a property of the queried WMI class, otherwise reading it throws
         /// ManagementException.
         /// </summary>
-        private static string[] GetHarewareInfo(HardwareEnum hardType, string propKey)
+        private static string[] GetHardwareInfo(HardwareEnum hardType, string propKey)
         {
             List<string> strs = new List<string>();
             try

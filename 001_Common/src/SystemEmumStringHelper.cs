@@ -24,10 +24,10 @@ namespace Common
             return upgradeTypeName;
         }
 
-        public static string ConvertExpressStatusName(this int xpressStatus)
+        public static string ConvertExpressStatusName(this int expressStatus)
         {
             string expressStatusName = null;
-            switch (xpressStatus)
+            switch (expressStatus)
             {
                 case 0:
                     expressStatusName = "客户寄出";

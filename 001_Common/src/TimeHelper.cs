@@ -20,7 +20,7 @@ namespace Common
         /// </summary>
         public static DateTime StringToSelectBeginTime(this DateTime time)
         {
-            return Convert.ToDateTime(time.ToString("D").ToString());
+            return Convert.ToDateTime(time.ToString("D"));
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Common
             var time1 = time.AddDays(1);
 
 
-            time1 = Convert.ToDateTime(time1.ToString("D").ToString());
+            time1 = Convert.ToDateTime(time1.ToString("D"));
 
             return time1.AddSeconds(-1);
         }

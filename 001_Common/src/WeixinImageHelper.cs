@@ -26,10 +26,10 @@ namespace Common
                     // no file at the path.
                     File.Delete(url);
                 }
-                var ta = imageUrl.CheckImageUrl();
-                if (ta.Item1)
+                var check = imageUrl.CheckImageUrl();
+                if (check.Item1)
                 {
-                    using (var response = ta.Item2.GetResponse())
+                    using (var response = check.Item2.GetResponse())
                     using (var image = System.Drawing.Image.FromStream(response.GetResponseStream()))
                     {
                         image.Save(url);
@@ -44,12 +44,12 @@ namespace Common
 
         public static bool CheckImageUrlIsOk(this string imageUrl)
         {
-            var ta = CheckImageUrl(imageUrl);
-            if (ta.Item1)
+            var check = CheckImageUrl(imageUrl);
+            if (check.Item1)
             {
-                ta.Item2.GetResponse().Close();
+                check.Item2.GetResponse().Close();
             }
-            return ta.Item1;
+            return check.Item1;
         }
 
 
@@ -64,12 +64,12 @@ namespace Common
         {
             bool isOk = false;
 
-            var reqFP = System.Net.WebRequest.Create(imageUrl);
+            var request = System.Net.WebRequest.Create(imageUrl);
 
             System.Net.HttpWebResponse webResp;
             try
             {
-                webResp = (System.Net.HttpWebResponse)reqFP.GetResponse();
+                webResp = (System.Net.HttpWebResponse)request.GetResponse();
             }
             catch (System.Net.WebException e)
             {
@@ -86,7 +86,7 @@ namespace Common
             {
                 webResp?.Close();
             }
-            return new Tuple<bool, WebRequest>(isOk, reqFP);
+            return new Tuple<bool, WebRequest>(isOk, request);
 
         }
 
