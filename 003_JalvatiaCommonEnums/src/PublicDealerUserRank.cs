@@ -23,26 +23,26 @@ namespace Jalvatia.CommonEnums
         /// </summary>
         public static string GetUserRankEncryptValue(this UserRankEnum userRank)
         {
-            string uanerRanerKey = null;
+            string userRankKey = null;
             switch(userRank)
             {
                 case UserRankEnum.Vip1:
-                    uanerRanerKey = "<VIP1_RANK_KEY>";
+                    userRankKey = "<VIP1_RANK_KEY>";
                     break;
                 case UserRankEnum.Vip2China:
-                    uanerRanerKey = "<VIP2_CHINA_RANK_KEY>";
+                    userRankKey = "<VIP2_CHINA_RANK_KEY>";
                     break;
                 case UserRankEnum.Vip2Abroad:
-                    uanerRanerKey = "<VIP2_ABROAD_RANK_KEY>";
+                    userRankKey = "<VIP2_ABROAD_RANK_KEY>";
                     break;
                 case UserRankEnum.Admin:
-                    uanerRanerKey = "<ADMIN_RANK_KEY>";
+                    userRankKey = "<ADMIN_RANK_KEY>";
                     break;
                 default:
                     break;
             }
         
-            return uanerRanerKey;
+            return userRankKey;
         }
     }
 }
