@@ -63,12 +63,11 @@ namespace MLBQuery
         {
             // SelectedIndex is zero-based while pages start at 1, so index -1 maps to page 0.
             CurPage = selectPageList.SelectedIndex + 1;
-            System.EventArgs myE = new System.EventArgs();
             // Every positive page change reaches listeners through this handler, because the
             // CurPage setter moves the drop-down selection instead of raising the event itself.
             if (CurPageChanged != null)
             {
-                CurPageChanged(this, myE);
+                CurPageChanged(this, new System.EventArgs());
             }
             setPageText();
         }
@@ -200,10 +199,9 @@ namespace MLBQuery
                     // No drop-down entry exists for page 0, so every button is off and the event is
                     // raised here directly.
                     CanGotoLastPage = CanGotoNextPage = CanGotoPrePage = CanGotoFirstPage = false;
-                    System.EventArgs myE = new System.EventArgs();
                     if (CurPageChanged != null)
                     {
-                        CurPageChanged(this, myE);
+                        CurPageChanged(this, new System.EventArgs());
                     }
                 }
                 this.setPageText();
@@ -450,7 +448,7 @@ namespace MLBQuery
             // replaced by the row count. It is refreshed when TotalRows or RowsText is set.
             if (rowsText.IndexOf("?") == -1)
             {
-                totalRowsLabel.Text = "Total " + TotalRows ?? "" + "";
+                totalRowsLabel.Text = "Total " + TotalRows;
             }
             else
             {

@@ -39,12 +39,12 @@ namespace MLBQuery
                     // A missing or unreadable file is shown in a message box, and startup continues
                     // with any URL the argument gave.
                     string json = System.IO.File.ReadAllText(Application.StartupPath + "\\config.json");
-                    ConfigData cd = Newtonsoft.Json.JsonConvert.DeserializeObject<ConfigData>(json);
+                    ConfigData config = Newtonsoft.Json.JsonConvert.DeserializeObject<ConfigData>(json);
 
-                        if (cd != null)
+                        if (config != null)
                         {
-                            ProgramMainString.ProgramArg.ServerURL = cd.upload_service_url;
-                            ProgramMainString.ProgramArg.BakServerURL = cd.bak_service_url;
+                            ProgramMainString.ProgramArg.ServerURL = config.upload_service_url;
+                            ProgramMainString.ProgramArg.BakServerURL = config.bak_service_url;
                         }
                     
                 }
