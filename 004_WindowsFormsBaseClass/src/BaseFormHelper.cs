@@ -23,16 +23,16 @@ namespace WindowsFormsBaseClass
             List<byte> list = new List<byte>();
             list.Add(0xaa);
             list.Add(0xbb);
-            byte tem = (byte)sendType;
-            List<byte> temList = new List<byte>();
-            list.Add(tem);
-            temList.Add(tem);
+            byte type = (byte)sendType;
+            List<byte> checksumBytes = new List<byte>();
+            list.Add(type);
+            checksumBytes.Add(type);
             if (writeDatas != null && writeDatas.Length != 0)
             {
                 list.AddRange(writeDatas);
-                temList.AddRange(writeDatas);
+                checksumBytes.AddRange(writeDatas);
             }
-            list.Add(ByteHelper.getKK(temList));
+            list.Add(ByteHelper.getKK(checksumBytes));
             return list;
         }
 
@@ -40,9 +40,9 @@ namespace WindowsFormsBaseClass
         public static List<byte> InitSendData(this SendTypeEnum sendType)
         {
             List<byte> list = new List<byte>() { 0xaa, 0xbb };
-            byte dType = (byte)sendType;
-            list.Add(dType);
-            list.Add(ByteHelper.getKK(dType));
+            byte type = (byte)sendType;
+            list.Add(type);
+            list.Add(ByteHelper.getKK(type));
             return list;
         }
 
@@ -56,29 +56,29 @@ namespace WindowsFormsBaseClass
         /// <returns></returns>
         public static Tuple<bool, string, CsCodeKeysJsonInfo> GetServerCsCode(this string serviceId, ResourceManager resourceManager, CultureInfo cultureInfo)
         {
-            bool b1 = false;
+            bool isSuccess = false;
             string remarksInfo = null;
             CsCodeKeysJsonInfo csCodeKeysJsonInfo = null;
             if (string.IsNullOrWhiteSpace(serviceId))
             {
                 remarksInfo = ResourceHelper.getMsg("EnterCorrenctSererId", resourceManager, cultureInfo);
-                return new Tuple<bool, string, CsCodeKeysJsonInfo>(b1, remarksInfo, csCodeKeysJsonInfo);
+                return new Tuple<bool, string, CsCodeKeysJsonInfo>(isSuccess, remarksInfo, csCodeKeysJsonInfo);
             }
             string result = HttpHelper.HttpGet(HttpHelper.GetCsCode + serviceId);
             if (string.IsNullOrWhiteSpace(result))
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
-                return new Tuple<bool, string, CsCodeKeysJsonInfo>(b1, remarksInfo, csCodeKeysJsonInfo);
+                return new Tuple<bool, string, CsCodeKeysJsonInfo>(isSuccess, remarksInfo, csCodeKeysJsonInfo);
             }
 
             csCodeKeysJsonInfo = JsonHelper.FromJson<CsCodeKeysJsonInfo>(result);
             if (csCodeKeysJsonInfo == null || string.IsNullOrWhiteSpace(csCodeKeysJsonInfo.CsCode))
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
-                return new Tuple<bool, string, CsCodeKeysJsonInfo>(b1, remarksInfo, csCodeKeysJsonInfo);
+                return new Tuple<bool, string, CsCodeKeysJsonInfo>(isSuccess, remarksInfo, csCodeKeysJsonInfo);
             }
-            b1 = true;
-            return new Tuple<bool, string, CsCodeKeysJsonInfo>(b1, remarksInfo, csCodeKeysJsonInfo);
+            isSuccess = true;
+            return new Tuple<bool, string, CsCodeKeysJsonInfo>(isSuccess, remarksInfo, csCodeKeysJsonInfo);
         }
 
 
@@ -108,21 +108,21 @@ namespace WindowsFormsBaseClass
         /// <returns></returns>
         public static Tuple<bool, string, string> CheckMaxAppBin(this byte currentVersion)
         {
-            bool b1 = false;
-            string upateAddress = null;
+            bool hasNewApp = false;
+            string updateAddress = null;
             string size = null;
             try
             {
-                string postHtml = HttpHelper.HttpGet(HttpHelper.FindMaxAppBin);
-                if (!string.IsNullOrWhiteSpace(postHtml))
+                string result = HttpHelper.HttpGet(HttpHelper.FindMaxAppBin);
+                if (!string.IsNullOrWhiteSpace(result))
                 {
-                    AppUpdateJsonInfo currentVConfigSetting = JsonHelper.FromJson<AppUpdateJsonInfo>(postHtml);
-                    if (StringHelper.StringToInt(currentVConfigSetting.Version) > currentVersion)
+                    AppUpdateJsonInfo appUpdateJsonInfo = JsonHelper.FromJson<AppUpdateJsonInfo>(result);
+                    if (StringHelper.StringToInt(appUpdateJsonInfo.Version) > currentVersion)
                     {
-                        upateAddress = currentVConfigSetting.UpdateAddress;
-                        size = currentVConfigSetting.Size;
-                        b1 = true;
-                        return new Tuple<bool, string, string>(b1, upateAddress, size);
+                        updateAddress = appUpdateJsonInfo.UpdateAddress;
+                        size = appUpdateJsonInfo.Size;
+                        hasNewApp = true;
+                        return new Tuple<bool, string, string>(hasNewApp, updateAddress, size);
                     }
                 }
             }
@@ -130,7 +130,7 @@ namespace WindowsFormsBaseClass
             {
                 Log4netHelper.Info("Type01-FindMaxAppBin异常:" + ex.Message);
             }
-            return new Tuple<bool, string, string>(b1, upateAddress, size);
+            return new Tuple<bool, string, string>(hasNewApp, updateAddress, size);
         }
         #endregion 检测服务器是否有新APP
 
@@ -148,18 +148,18 @@ namespace WindowsFormsBaseClass
             try
             {
                 string xmlFilePath = Application.StartupPath + "\\update.config";
-                XmlHelper.WriteXmlConfigValue(xmlFilePath, "Ver", version.ToString());
+                XmlHelper.WriteXmlConfigValue(xmlFilePath, StringHelper.XmlVer, version.ToString());
                 if (!string.IsNullOrWhiteSpace(appUrl))
                 {
-                    XmlHelper.WriteXmlConfigValue(xmlFilePath, "Url", appUrl);
+                    XmlHelper.WriteXmlConfigValue(xmlFilePath, StringHelper.XmlUrl, appUrl);
                 }
                 if (!string.IsNullOrWhiteSpace(size))
                 {
-                    XmlHelper.WriteXmlConfigValue(xmlFilePath, "FileSize", size);
+                    XmlHelper.WriteXmlConfigValue(xmlFilePath, StringHelper.XmlFileSize, size);
                 }
                 if (!string.IsNullOrWhiteSpace(comPort))
                 {
-                    XmlHelper.WriteXmlConfigValue(xmlFilePath, "Port", comPort);
+                    XmlHelper.WriteXmlConfigValue(xmlFilePath, StringHelper.XmlPort, comPort);
                 }
             }
             catch (Exception ex)
@@ -182,7 +182,7 @@ namespace WindowsFormsBaseClass
                 string xmlFilePath = Application.StartupPath + "\\update.config";
                 if (!string.IsNullOrWhiteSpace(comPort))
                 {
-                    XmlHelper.WriteXmlConfigValue(xmlFilePath, "Port", comPort);
+                    XmlHelper.WriteXmlConfigValue(xmlFilePath, StringHelper.XmlPort, comPort);
                 }
             }
             catch (Exception ex)
@@ -228,29 +228,29 @@ namespace WindowsFormsBaseClass
         /// <returns></returns>
         public static Tuple<bool, string, string> GetMLBServerCsCode(this string serviceId, ResourceManager resourceManager, CultureInfo cultureInfo)
         {
-            bool b1 = false;
+            bool isSuccess = false;
             string remarksInfo = null;
             ResultVales<string> resultVales = null;
             if (string.IsNullOrWhiteSpace(serviceId))
             {
                 remarksInfo = ResourceHelper.getMsg("EnterCorrenctSererId", resourceManager, cultureInfo);
-                return new Tuple<bool, string, string>(b1, remarksInfo, null);
+                return new Tuple<bool, string, string>(isSuccess, remarksInfo, null);
             }
             string result = HttpHelper.HttpGet(HttpMlbApiHelper.FindMlbCsCodeKey + serviceId);
             if (string.IsNullOrWhiteSpace(result))
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
-                return new Tuple<bool, string, string>(b1, remarksInfo, null);
+                return new Tuple<bool, string, string>(isSuccess, remarksInfo, null);
             }
 
             resultVales = JsonHelper.FromJson<ResultVales<string>>(result);
             if (resultVales == null || string.IsNullOrWhiteSpace(resultVales.Value) || resultVales.Code != ResultValesCodeEnum.Success)
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
-                return new Tuple<bool, string, string>(b1, remarksInfo, null);
+                return new Tuple<bool, string, string>(isSuccess, remarksInfo, null);
             }
-            b1 = true;
-            return new Tuple<bool, string, string>(b1, remarksInfo, resultVales.Value);
+            isSuccess = true;
+            return new Tuple<bool, string, string>(isSuccess, remarksInfo, resultVales.Value);
         }
         #endregion 通过网络获取MQTT CsCode
 
@@ -265,34 +265,34 @@ namespace WindowsFormsBaseClass
         /// <returns></returns>
         public static Tuple<bool, string, string> GetMLBServerCsCodeV2(this string serviceId, ResourceManager resourceManager, CultureInfo cultureInfo)
         {
-            bool b1 = false;
+            bool isSuccess = false;
             string remarksInfo = null;
             ResultVales<string> resultVales = null;
             if (string.IsNullOrWhiteSpace(serviceId))
             {
                 remarksInfo = ResourceHelper.getMsg("EnterCorrenctSererId", resourceManager, cultureInfo);
-                return new Tuple<bool, string, string>(b1, remarksInfo, null);
+                return new Tuple<bool, string, string>(isSuccess, remarksInfo, null);
             }
             string result = HttpHelper.HttpGet(HttpMlbApiHelper.FindMlbCsCodeKeyV2 + serviceId);
             if (string.IsNullOrWhiteSpace(result))
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
-                return new Tuple<bool, string, string>(b1, remarksInfo, null);
+                return new Tuple<bool, string, string>(isSuccess, remarksInfo, null);
             }
 
             resultVales = JsonHelper.FromJson<ResultVales<string>>(result);
             if (resultVales == null || string.IsNullOrWhiteSpace(resultVales.Value) || resultVales.Code != ResultValesCodeEnum.Success)
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
-                return new Tuple<bool, string, string>(b1, remarksInfo, null);
+                return new Tuple<bool, string, string>(isSuccess, remarksInfo, null);
             }
             if (resultVales.Value.Length != 38)
             {
                 remarksInfo = ResourceHelper.getMsg("SererIdNotData", resourceManager, cultureInfo);
-                return new Tuple<bool, string, string>(b1, remarksInfo, null);
+                return new Tuple<bool, string, string>(isSuccess, remarksInfo, null);
             }
-            b1 = true;
-            return new Tuple<bool, string, string>(b1, remarksInfo, resultVales.Value.Substring(6, 32));
+            isSuccess = true;
+            return new Tuple<bool, string, string>(isSuccess, remarksInfo, resultVales.Value.Substring(6, 32));
         }
         #endregion 通过网络获取MQTT CsCode
     }

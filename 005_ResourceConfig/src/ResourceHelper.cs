@@ -35,12 +35,12 @@ namespace ResourceConfig
 
             for (int i = 0; i < control.Controls.Count; i++)
             {
-                string ControlType = control.Controls[i].GetType().Name;
+                string controlType = control.Controls[i].GetType().Name;
 
                 // Types are matched by exact class name, so derived controls are skipped and their
                 // children are not visited. Only Panel, SplitContainer, GroupBox and TabControl
                 // are descended into.
-                switch (ControlType)
+                switch (controlType)
                 {
                     case "Label":
                     case "Button":
@@ -254,9 +254,9 @@ namespace ResourceConfig
 
             for (int i = 0; i < control.Controls.Count; i++)
             {
-                string ControlType = control.Controls[i].GetType().Name;
+                string controlType = control.Controls[i].GetType().Name;
 
-                switch (ControlType)
+                switch (controlType)
                 {
                     case "Label":
                     case "Button":
