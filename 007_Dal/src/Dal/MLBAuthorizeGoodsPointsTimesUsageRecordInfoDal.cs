@@ -724,7 +724,7 @@ namespace Dal
                 // so a job record is found here only if the caller set that key. Any one matching
                 // record is enough; Points is not looked at.
                 var result = UniteOfWork.mLBAuthorizeGoodsPointsTimesUsageRecordInfos.FirstOrDefault(q => q.GoodsId == model.GoodsId && q.FromDealerUserId == PublicSysSetKeyString.SysSetKey_FromDealerUserId_UploadJobToDeviceId && q.ToDealerUserIdOrDeviceId == model.ToDealerUserIdOrDeviceId && q.AuthorizationType == AuthorizationGoodsPointsTimesTypeEnum.后台JOB授权);
-                return result != null ? true : false;
+                return result != null;
             }
         }
 

@@ -22,15 +22,15 @@ namespace Dal
 
         public bool MLBFindUserByMobile(UserMobileSmsCodeJsonInfo smsInfo)
         {
-            bool isanyone = false;
+            bool isExist = false;
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 if (uniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.PhoneCode == smsInfo.PhoneCode && q.Mobile == smsInfo.Mobile) != null)
                 {
-                    isanyone = true;
+                    isExist = true;
                 }
             }
-            return isanyone;
+            return isExist;
         }
 
         public bool RegisterUser(DealerUserJsonInfo userInfo)
@@ -39,28 +39,28 @@ namespace Dal
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 var db = uniteOfWork.mLBDealerUserInfos;
-                var @model = new MLBDealerUserInfo();
+                var model = new MLBDealerUserInfo();
 
-                @model.Id = MyCommonClass.NewTableId();//Id
-                @model.CreateTime = DateTime.Now;//CreateTime
-                @model.UpdateTime = DateTime.Now;//UpdateTime
+                model.Id = MyCommonClass.NewTableId();//Id
+                model.CreateTime = DateTime.Now;//CreateTime
+                model.UpdateTime = DateTime.Now;//UpdateTime
 
-                @model.PhoneCode = userInfo.PhoneCode;//PhoneCode
-                @model.Mobile = userInfo.Mobile;//Mobile
-                @model.NickName = userInfo.NickName;//NickName
-                @model.Password = EncryptString.Md5Encrypt(userInfo.Password);//Password
-                @model.RegTime = DateTime.Now;//RegTime
-                @model.LastTime = DateTime.Now;//LastTime
-                @model.LastLogin = DateTime.Now;//LastLogin
-                @model.LastIp = userInfo.LastIp;//LastIp
-                @model.VisitCount = 0;//VisitCount
-                @model.Flag = 0;//Flag
-                @model.IsValidated = YesNoEnum.Unaudited;
-                @model.IsEnabled = YesNoEnum.Available;
-                @model.UserRank = UserRankEnum.Null;
-                @model.EMail = userInfo.EMail;
+                model.PhoneCode = userInfo.PhoneCode;//PhoneCode
+                model.Mobile = userInfo.Mobile;//Mobile
+                model.NickName = userInfo.NickName;//NickName
+                model.Password = EncryptString.Md5Encrypt(userInfo.Password);//Password
+                model.RegTime = DateTime.Now;//RegTime
+                model.LastTime = DateTime.Now;//LastTime
+                model.LastLogin = DateTime.Now;//LastLogin
+                model.LastIp = userInfo.LastIp;//LastIp
+                model.VisitCount = 0;//VisitCount
+                model.Flag = 0;//Flag
+                model.IsValidated = YesNoEnum.Unaudited;
+                model.IsEnabled = YesNoEnum.Available;
+                model.UserRank = UserRankEnum.Null;
+                model.EMail = userInfo.EMail;
 
-                var result = db.Add(@model);
+                var result = db.Add(model);
                 uniteOfWork.Set<MLBDealerUserInfo>().Add(result);
                 isSuccess = uniteOfWork.SaveChanges() > 0;
 
@@ -146,10 +146,10 @@ namespace Dal
                     model.LastTime = DateTime.Now;
 
                     uniteOfWork.Set<MLBDealerUserInfo>().Attach(model);
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.Password).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UpdateTime).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.LastIp).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.LastTime).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.Password).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.UpdateTime).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.LastIp).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.LastTime).IsModified = true;
 
                     isSuccess = uniteOfWork.SaveChanges() > 0;
                 }
@@ -172,11 +172,11 @@ namespace Dal
                     model.UpdateTime = DateTime.Now;
 
                     uniteOfWork.Set<MLBDealerUserInfo>().Attach(model);
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.IsValidated).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.IsEnabled).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UserRank).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.LastIp).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UpdateTime).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.IsValidated).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.IsEnabled).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.UserRank).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.LastIp).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.UpdateTime).IsModified = true;
 
                     isSuccess = uniteOfWork.SaveChanges() > 0;
                 }
@@ -269,11 +269,11 @@ namespace Dal
                     model.UpdateTime = DateTime.Now;
 
                     uniteOfWork.Set<MLBDealerUserInfo>().Attach(model);
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.IsValidated).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.IsEnabled).IsModified = true;
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UserRank).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.IsValidated).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.IsEnabled).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.UserRank).IsModified = true;
 
-                    uniteOfWork.Entry<MLBDealerUserInfo>(model).Property(a => a.UpdateTime).IsModified = true;
+                    uniteOfWork.Entry(model).Property(a => a.UpdateTime).IsModified = true;
                     Log4netHelper.Info(JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_UpdateDealerUserInfo1", new { model.Id, model.IsValidated, model.IsEnabled, model.UserRank }));
                     result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.失败;
                 }
@@ -366,15 +366,15 @@ namespace Dal
         #region 添加邮箱登录功能
         public bool MLBFindUserByEmail(UserMobileSmsCodeJsonInfo smsInfo)
         {
-            bool isanyone = false;
+            bool isExist = false;
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 if (uniteOfWork.mLBDealerUserInfos.FirstOrDefault(q => q.EMail == smsInfo.EMail) != null)
                 {
-                    isanyone = true;
+                    isExist = true;
                 }
             }
-            return isanyone;
+            return isExist;
         }
 
 

@@ -21,32 +21,32 @@ namespace Dal
             bool flag = false;
             using (DBContainer container = new DBContainer())
             {
-                string str = null;
-                string str2 = null;
-                string str3 = null;
+                string ipArea = null;
+                string trackArea = null;
+                string factoryArea = null;
                 // Newest geolocated IP record for the device. Several may exist because
                 // SaveDeviceIpAddress always inserts.
-                MLBDeviceAnalysisIPAddressInfo info = (from q in container.mLBDeviceAnalysisIPAddressInfos
+                MLBDeviceAnalysisIPAddressInfo ipInfo = (from q in container.mLBDeviceAnalysisIPAddressInfos
                                                        where q.DeviceId == jsonModel.DeviceId
                                                        orderby q.UpdateTime descending
-                                                       select q).FirstOrDefault<MLBDeviceAnalysisIPAddressInfo>();
-                if (info != null)
+                                                       select q).FirstOrDefault();
+                if (ipInfo != null)
                 {
                     // With no IP record this stays null and the check fails.
-                    str = "中国".Equals(info.nation) ? "0" : "1";
+                    ipArea = "中国".Equals(ipInfo.nation) ? "0" : "1";
                 }
                 // DeviceTrackInfo must be non-null. Country reaches the helper before the
                 // blank-country check below.
-                str2 = "00".Equals(PublicMlbAreaASCHelper.FindMlbDeviceAreaEnumString(jsonModel.DeviceTrackInfo.Country)) ? "0" : "1";
-                MLBDeviceFactoryInfo info2 = (from q in container.mLBDeviceFactoryInfos
+                trackArea = "00".Equals(PublicMlbAreaASCHelper.FindMlbDeviceAreaEnumString(jsonModel.DeviceTrackInfo.Country)) ? "0" : "1";
+                MLBDeviceFactoryInfo factoryInfo = (from q in container.mLBDeviceFactoryInfos
                                               where q.DeviceId == jsonModel.DeviceId
-                                              select q).FirstOrDefault<MLBDeviceFactoryInfo>();
-                if (info2 != null)
+                                              select q).FirstOrDefault();
+                if (factoryInfo != null)
                 {
-                    str3 = info2.AreaCode;
+                    factoryArea = factoryInfo.AreaCode;
                 }
                 // Any missing input makes the result false, even when the remaining values agree.
-                if ((((!string.IsNullOrWhiteSpace(str) && !string.IsNullOrWhiteSpace(str3)) && !string.IsNullOrWhiteSpace(jsonModel.DeviceTrackInfo.Country)) && (str == str2)) && (str2 == str3))
+                if (!string.IsNullOrWhiteSpace(ipArea) && !string.IsNullOrWhiteSpace(factoryArea) && !string.IsNullOrWhiteSpace(jsonModel.DeviceTrackInfo.Country) && ipArea == trackArea && trackArea == factoryArea)
                 {
                     flag = true;
                 }
@@ -63,35 +63,35 @@ namespace Dal
             bool flag = false;
             using (DBContainer container = new DBContainer())
             {
-                string str = null;
-                string str2 = null;
-                string str3 = null;
-                MLBDeviceAnalysisIPAddressInfo info = (from q in container.mLBDeviceAnalysisIPAddressInfos
+                string ipArea = null;
+                string trackArea = null;
+                string factoryArea = null;
+                MLBDeviceAnalysisIPAddressInfo ipInfo = (from q in container.mLBDeviceAnalysisIPAddressInfos
                                                        where q.DeviceId == deviceId
                                                        orderby q.UpdateTime descending
-                                                       select q).FirstOrDefault<MLBDeviceAnalysisIPAddressInfo>();
-                if (info != null)
+                                                       select q).FirstOrDefault();
+                if (ipInfo != null)
                 {
-                    str = "中国".Equals(info.nation) ? "0" : "1";
+                    ipArea = "中国".Equals(ipInfo.nation) ? "0" : "1";
                 }
-                // The newest track record by CreateTime. If none exists, str2 stays null and the
+                // The newest track record by CreateTime. If none exists, trackArea stays null and the
                 // result is false.
-                MLBDeviceTrackTrajectoryInfo info2 = (from q in container.mLBDeviceTrackTrajectoryInfos
+                MLBDeviceTrackTrajectoryInfo trackInfo = (from q in container.mLBDeviceTrackTrajectoryInfos
                                                       where q.DeviceId == deviceId
                                                       orderby q.CreateTime descending
-                                                      select q).FirstOrDefault<MLBDeviceTrackTrajectoryInfo>();
-                if (info2 != null)
+                                                      select q).FirstOrDefault();
+                if (trackInfo != null)
                 {
-                    str2 = "00".Equals(PublicMlbAreaASCHelper.FindMlbDeviceAreaEnumString(info2.Country)) ? "0" : "1";
+                    trackArea = "00".Equals(PublicMlbAreaASCHelper.FindMlbDeviceAreaEnumString(trackInfo.Country)) ? "0" : "1";
                 }
-                MLBDeviceFactoryInfo info3 = (from q in container.mLBDeviceFactoryInfos
+                MLBDeviceFactoryInfo factoryInfo = (from q in container.mLBDeviceFactoryInfos
                                               where q.DeviceId == deviceId
-                                              select q).FirstOrDefault<MLBDeviceFactoryInfo>();
-                if (info3 != null)
+                                              select q).FirstOrDefault();
+                if (factoryInfo != null)
                 {
-                    str3 = info3.AreaCode;
+                    factoryArea = factoryInfo.AreaCode;
                 }
-                if (((!string.IsNullOrWhiteSpace(str) && !string.IsNullOrWhiteSpace(str3)) && info2 != null) && ((str == str2) && (str2 == str3)))
+                if (!string.IsNullOrWhiteSpace(ipArea) && !string.IsNullOrWhiteSpace(factoryArea) && trackInfo != null && ipArea == trackArea && trackArea == factoryArea)
                 {
                     flag = true;
                 }
@@ -108,10 +108,10 @@ namespace Dal
             bool flag = false;
             using (DBContainer container = new DBContainer())
             {
-                QQServiceIpJsonInfo info = QQServiceIpHelper.ConvertQQServiceIp(userInfo.IPAddress);
-                if ((info != null) && (info.status == 0))
+                QQServiceIpJsonInfo ipLocation = QQServiceIpHelper.ConvertQQServiceIp(userInfo.IPAddress);
+                if (ipLocation != null && ipLocation.status == 0)
                 {
-                    QQServiceIpResultJsonInfo result = info.result;
+                    QQServiceIpResultJsonInfo result = ipLocation.result;
                     if (result != null)
                     {
                         // Missing location or ad_info is stored as null text and -1 codes rather
@@ -131,15 +131,14 @@ namespace Dal
                             city = (result.ad_info == null) ? null : result.ad_info.city,
                             district = (result.ad_info == null) ? null : result.ad_info.district
                         };
-                        MLBDeviceAnalysisIPAddressInfo info3 = entity;
                         // When nation is 中国 and the province is one of the three listed, the
                         // province name replaces nation. The consistency checks then read that
                         // record as "1".
-                        if ("中国".Equals(info3.nation) && (("台湾省".Equals(info3.province) || "澳门".Equals(info3.province)) || "香港".Equals(info3.province)))
+                        if ("中国".Equals(entity.nation) && ("台湾省".Equals(entity.province) || "澳门".Equals(entity.province) || "香港".Equals(entity.province)))
                         {
-                            info3.nation = info3.province;
+                            entity.nation = entity.province;
                         }
-                        container.Set<MLBDeviceAnalysisIPAddressInfo>().Add(info3);
+                        container.Set<MLBDeviceAnalysisIPAddressInfo>().Add(entity);
                         flag = container.SaveChanges() > 0;
                     }
                 }

@@ -25,11 +25,10 @@ namespace Dal
             {
                 MLBDeviceAuthorizeEncryptInfo entity = (from q in container.mLBDeviceAuthorizeEncryptInfos
                                                         where q.DeviceId == model.DeviceId
-                                                        select q).FirstOrDefault<MLBDeviceAuthorizeEncryptInfo>();
+                                                        select q).FirstOrDefault();
                 if (entity == null)
                 {
                     model.Id = MyCommonClass.NewTableId();
-                    model.EncryptData = model.EncryptData;
                     model.CreateTime = model.UpdateTime = DateTime.Now;
                     container.mLBDeviceAuthorizeEncryptInfos.Add(model);
                 }
@@ -41,12 +40,12 @@ namespace Dal
                     entity.IsEnable = model.IsEnable;
                     entity.UpdateTime = DateTime.Now;
                     container.Set<MLBDeviceAuthorizeEncryptInfo>().Attach(entity);
-                    container.Entry<MLBDeviceAuthorizeEncryptInfo>(entity).Property<string>(a => a.EncryptData).IsModified = true;
-                    container.Entry<MLBDeviceAuthorizeEncryptInfo>(entity).Property<bool>(a => a.IsEnable).IsModified = true;
-                    container.Entry<MLBDeviceAuthorizeEncryptInfo>(entity).Property<DateTime>(a => a.UpdateTime).IsModified = true;
+                    container.Entry(entity).Property(a => a.EncryptData).IsModified = true;
+                    container.Entry(entity).Property(a => a.IsEnable).IsModified = true;
+                    container.Entry(entity).Property(a => a.UpdateTime).IsModified = true;
                 }
                 // NoData here means SaveChanges reported zero affected rows.
-                return (container.SaveChanges() > 0) ? ReturnResult.成功 : ReturnResult.NoData;
+                return container.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NoData;
             }
         }
 
@@ -58,11 +57,11 @@ namespace Dal
             {
                 MLBDeviceAuthorizeEncryptInfo entity = (from q in container.mLBDeviceAuthorizeEncryptInfos
                                                         where q.Id == id
-                                                        select q).FirstOrDefault<MLBDeviceAuthorizeEncryptInfo>();
+                                                        select q).FirstOrDefault();
                 if (entity != null)
                 {
                     container.mLBDeviceAuthorizeEncryptInfos.Remove(entity);
-                    returnResult = (container.SaveChanges() > 0) ? ReturnResult.成功 : ReturnResult.NoData;
+                    returnResult = container.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NoData;
                 }
             }
             return returnResult;
@@ -73,10 +72,10 @@ namespace Dal
             IQueryable<MLBDeviceAuthorizeEncryptInfo> source = this.SelectDataByModel(model, uniteOfWork);
             // RowCount is the filtered total before paging, written back to the caller's
             // descriptor.
-            pageDescriptor.RowCount = source.Count<MLBDeviceAuthorizeEncryptInfo>();
+            pageDescriptor.RowCount = source.Count();
             // PageIndex is zero-based. With PageCount 20 and PageIndex 2, 40 rows are skipped and
             // rows 41–60 are returned, newest UpdateTime first.
-            return (from q in source.OrderByDescending<MLBDeviceAuthorizeEncryptInfo, DateTime>(q => q.UpdateTime).Skip<MLBDeviceAuthorizeEncryptInfo>(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take<MLBDeviceAuthorizeEncryptInfo>(pageDescriptor.PageCount) select q).ToList<MLBDeviceAuthorizeEncryptInfo>();
+            return source.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
         }
 
         public List<MLBDeviceAuthorizeEncryptInfo> GetDataByPage(MLBDeviceAuthorizeEncryptInfo model, PageDescriptor pageDescriptor)
@@ -94,9 +93,9 @@ namespace Dal
             using (DBContainer container = new DBContainer())
             {
                 MLBDeviceAuthorizeEncryptInfo info = (from q in container.mLBDeviceAuthorizeEncryptInfos
-                                                      where (q.DeviceId == deviceId) && (q.IsEnable == true)
-                                                      select q).FirstOrDefault<MLBDeviceAuthorizeEncryptInfo>();
-                return ((info == null) ? null : info.EncryptData);
+                                                      where q.DeviceId == deviceId && q.IsEnable
+                                                      select q).FirstOrDefault();
+                return info == null ? null : info.EncryptData;
             }
         }
 
@@ -109,16 +108,16 @@ namespace Dal
             // inclusive.
             if (!string.IsNullOrWhiteSpace(model.BeginTime) && !string.IsNullOrWhiteSpace(model.EndTime))
             {
-                source = source.Where<MLBDeviceAuthorizeEncryptInfo>(q => (q.CreateTime > model.SelectBeginTime) && (q.CreateTime <= model.SelectEndTime));
+                source = source.Where(q => q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime);
             }
             if (!string.IsNullOrWhiteSpace(model.DeviceId))
             {
                 // Case-insensitive DeviceId match. Filters combine with AND.
-                source = source.Where<MLBDeviceAuthorizeEncryptInfo>(q => q.DeviceId.ToLower().Equals(model.DeviceId.ToLower()));
+                source = source.Where(q => q.DeviceId.ToLower().Equals(model.DeviceId.ToLower()));
             }
             if (!string.IsNullOrWhiteSpace(model.Id))
             {
-                source = source.Where<MLBDeviceAuthorizeEncryptInfo>(q => q.Id == model.Id);
+                source = source.Where(q => q.Id == model.Id);
             }
             return source;
         }

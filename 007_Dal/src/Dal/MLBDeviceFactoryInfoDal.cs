@@ -22,7 +22,7 @@ namespace Dal
                 // First matching row projected in the query, or null.
                 return (from q in container.mLBDeviceFactoryInfos
                         where q.DeviceId == deviceId
-                        select new MLBDeviceFactoryJsonInfo { AreaCode = q.AreaCode, DeviceId = q.DeviceId, CreateTime = q.CreateTime, DeviceSN = q.DeviceSN }).FirstOrDefault<MLBDeviceFactoryJsonInfo>();
+                        select new MLBDeviceFactoryJsonInfo { AreaCode = q.AreaCode, DeviceId = q.DeviceId, CreateTime = q.CreateTime, DeviceSN = q.DeviceSN }).FirstOrDefault();
             }
         }
 
@@ -32,7 +32,7 @@ namespace Dal
             {
                 return (from q in container.mLBDeviceFactoryInfos
                         where q.DeviceId.Contains(deviceId)
-                        select q).ToList<MLBDeviceFactoryInfo>();
+                        select q).ToList();
             }
         }
 
@@ -43,7 +43,7 @@ namespace Dal
                 return (from q in container.mLBDeviceTrackTrajectoryInfos
                         where q.DeviceId == deviceId
                         orderby q.CreateTime descending
-                        select q).FirstOrDefault<MLBDeviceTrackTrajectoryInfo>();
+                        select q).FirstOrDefault();
             }
         }
 
@@ -53,7 +53,7 @@ namespace Dal
             {
                 return (from q in container.mLBDeviceFactoryInfos
                         where ids.Contains(q.DeviceId)
-                        select q).ToList<MLBDeviceFactoryInfo>();
+                        select q).ToList();
             }
         }
 
@@ -64,7 +64,7 @@ namespace Dal
             {
                 flag = (from q in container.mLBDeviceFactoryInfos
                         where q.DeviceId == param
-                        select q).FirstOrDefault<MLBDeviceFactoryInfo>() != null;
+                        select q).FirstOrDefault() != null;
             }
             return flag;
         }
@@ -76,8 +76,8 @@ namespace Dal
                 // Matching rows are loaded into memory first and projected after.
                 return (from q in (from q in container.mLBDeviceFactoryInfos
                                    where q.DeviceId.Equals(deviceId)
-                                   select q).ToList<MLBDeviceFactoryInfo>()
-                        select new MLBDeviceFactoryJsonInfo { DeviceId = q.DeviceId, DeviceSN = q.DeviceSN, CreateTime = q.CreateTime, AreaCode = q.AreaCode }).FirstOrDefault<MLBDeviceFactoryJsonInfo>();
+                                   select q).ToList()
+                        select new MLBDeviceFactoryJsonInfo { DeviceId = q.DeviceId, DeviceSN = q.DeviceSN, CreateTime = q.CreateTime, AreaCode = q.AreaCode }).FirstOrDefault();
             }
         }
 
@@ -90,21 +90,21 @@ namespace Dal
                 // the same new DeviceId are therefore both added.
                 foreach (MLBDeviceFactoryJsonInfo info in list)
                 {
-                    MLBDeviceFactoryInfo info2 = (from q in container.mLBDeviceFactoryInfos
+                    MLBDeviceFactoryInfo factoryInfo = (from q in container.mLBDeviceFactoryInfos
                                                   where q.DeviceId == info.DeviceId
-                                                  select q).FirstOrDefault<MLBDeviceFactoryInfo>();
-                    if (info2 == null)
+                                                  select q).FirstOrDefault();
+                    if (factoryInfo == null)
                     {
                         container.Set<MLBDeviceFactoryInfo>().Add(new MLBDeviceFactoryInfo { Id = MyCommonClass.NewTableId(), CreateTime = info.CreateTime, DeviceId = info.DeviceId, DeviceSN = info.DeviceSN, AreaCode = info.AreaCode, UpdateTime = DateTime.Now });
                         continue;
                     }
-                    info2.DeviceSN = info.DeviceSN;
-                    info2.AreaCode = info.AreaCode;
+                    factoryInfo.DeviceSN = info.DeviceSN;
+                    factoryInfo.AreaCode = info.AreaCode;
                     // On update, CreateTime is replaced with the uploaded value.
-                    info2.CreateTime = info.CreateTime;
-                    info2.UpdateTime = DateTime.Now;
-                    container.Set<MLBDeviceFactoryInfo>().Attach(info2);
-                    container.Entry<MLBDeviceFactoryInfo>(info2).State = EntityState.Modified;
+                    factoryInfo.CreateTime = info.CreateTime;
+                    factoryInfo.UpdateTime = DateTime.Now;
+                    container.Set<MLBDeviceFactoryInfo>().Attach(factoryInfo);
+                    container.Entry(factoryInfo).State = EntityState.Modified;
                 }
                 // A single SaveChanges for the whole list, so all rows are written together or
                 // none. An empty list returns false.

@@ -32,7 +32,7 @@ namespace Dal
                     IsExpired = IsExpiredEnum.未过期
                 };
                 container.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(addModel);
-                return (container.SaveChanges() > 0);
+                return container.SaveChanges() > 0;
             }
         }
 
@@ -44,7 +44,7 @@ namespace Dal
             using (DBContainer container = new DBContainer())
             {
                 container.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(addModel);
-                return (container.SaveChanges() > 0);
+                return container.SaveChanges() > 0;
             }
         }
 
@@ -62,10 +62,10 @@ namespace Dal
         {
             IQueryable<MLBDeviceIdAuthorizeUsageRecordInfo> source = this.SelectDataByModel(model, uniteOfWork);
             // RowCount is the filtered total before paging.
-            pageDescriptor.RowCount = source.Count<MLBDeviceIdAuthorizeUsageRecordInfo>();
+            pageDescriptor.RowCount = source.Count();
             // PageIndex is zero-based. With PageCount 10 and PageIndex 3, 30 rows are skipped and
             // rows 31–40 are returned.
-            return source.OrderByDescending<MLBDeviceIdAuthorizeUsageRecordInfo, DateTime>(q => q.UpdateTime).Skip<MLBDeviceIdAuthorizeUsageRecordInfo>(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take<MLBDeviceIdAuthorizeUsageRecordInfo>(pageDescriptor.PageCount).ToList<MLBDeviceIdAuthorizeUsageRecordInfo>();
+            return source.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
         }
 
         private IQueryable<MLBDeviceIdAuthorizeUsageRecordInfo> SelectDataByModel(MLBDeviceIdAuthorizeUsageRecordInfo model, DBContainer uniteOfWork)
@@ -76,19 +76,19 @@ namespace Dal
             // inclusive.
             if (!string.IsNullOrWhiteSpace(model.BeginTime) && !string.IsNullOrWhiteSpace(model.EndTime))
             {
-                source = source.Where<MLBDeviceIdAuthorizeUsageRecordInfo>(q => (q.CreateTime > model.SelectBeginTime) && (q.CreateTime <= model.SelectEndTime));
+                source = source.Where(q => q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime);
             }
             if (!string.IsNullOrWhiteSpace(model.Id))
             {
-                source = source.Where<MLBDeviceIdAuthorizeUsageRecordInfo>(q => q.Id == model.Id);
+                source = source.Where(q => q.Id == model.Id);
             }
             if (!string.IsNullOrWhiteSpace(model.DeviceId))
             {
                 // DeviceId match here is an exact Equals, unlike the case-insensitive match in the
                 // encrypt-data query.
-                source = source.Where<MLBDeviceIdAuthorizeUsageRecordInfo>(q => q.DeviceId.Equals(model.DeviceId));
+                source = source.Where(q => q.DeviceId.Equals(model.DeviceId));
             }
-            return source.OrderByDescending<MLBDeviceIdAuthorizeUsageRecordInfo, DateTime>(q => q.UpdateTime);
+            return source.OrderByDescending(q => q.UpdateTime);
         }
 
         public void Dispose()

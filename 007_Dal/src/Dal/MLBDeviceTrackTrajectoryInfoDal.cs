@@ -26,7 +26,7 @@ namespace Dal
         /// <returns></returns>
         public bool CheckDeviceTrackTrajectory(string deviceId, int days)
         {
-            bool legalisCheck = false;
+            bool hasTrajectory = false;
             using (var database = new DBContainer())
             {
                 // The window runs from exactly `days` days before now, not from midnight, and is
@@ -37,10 +37,10 @@ namespace Dal
                 // True when at least one trajectory row falls in the window.
                 if (database.mLBDeviceTrackTrajectoryInfos.Where(q => q.DeviceId == deviceId && q.UpdateTime >= dtBeginTime && q.UpdateTime <= dtEndTime).OrderByDescending(q => q.UpdateTime).FirstOrDefault() != null)
                 {
-                    legalisCheck = true;
+                    hasTrajectory = true;
                 }
             }
-            return legalisCheck;
+            return hasTrajectory;
         }
         /// <summary>
         /// 获得MLB设备是否属于海外
@@ -52,9 +52,9 @@ namespace Dal
             bool isAbroad = false;
             using (var database = new DBContainer())
             {
-                var func = database.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
+                var factoryInfo = database.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
                 // A device with no factory record counts as not abroad.
-                if (func != null && func.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad) isAbroad = true;
+                if (factoryInfo != null && factoryInfo.AreaCodeType == MLBGoodsAreaCodeEnum.Abroad) isAbroad = true;
             }
             return isAbroad;
         }
@@ -69,8 +69,8 @@ namespace Dal
             {
                 // The checks run in order: factory record, then latest trajectory, then country
                 // mapping. The first failure decides the code returned.
-                var devFacInfo = database.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
-                if (devFacInfo == null)
+                var factoryInfo = database.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == deviceId);
+                if (factoryInfo == null)
                 {
                     return new Tuple<bool, ResultValesCodeEnum>(false, ResultValesCodeEnum.MLBDeviceIdIllegal);
                 }
@@ -93,7 +93,7 @@ namespace Dal
 
                 // Both codes are compared as integers rather than strings. A match returns true
                 // with Success.
-                if (PublicDateTimeClass.ConvertToInt(devFacInfo.AreaCode) == PublicDateTimeClass.ConvertToInt(areaCodeString))
+                if (PublicDateTimeClass.ConvertToInt(factoryInfo.AreaCode) == PublicDateTimeClass.ConvertToInt(areaCodeString))
                 {
                     return new Tuple<bool, ResultValesCodeEnum>(true, ResultValesCodeEnum.Success);
                 }
@@ -113,7 +113,7 @@ namespace Dal
         /// <returns></returns>
         public bool MLBUploadDeviceTrackTrajectory(MLBDeviceTrackTrajectoryInfo jsonModel)
         {
-            bool legalisUploadTrajectory = false;
+            bool isUploaded = false;
             using (var uniteWork = new DBContainer())
             {
                 // This overwrites any Id and UpdateTime set by the caller. CreateTime is kept as
@@ -130,9 +130,9 @@ namespace Dal
                     }
                 }
                 uniteWork.Set<MLBDeviceTrackTrajectoryInfo>().Add(jsonModel);
-                legalisUploadTrajectory = uniteWork.SaveChanges() > 0;
+                isUploaded = uniteWork.SaveChanges() > 0;
             }
-            return legalisUploadTrajectory;
+            return isUploaded;
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace Dal
         /// <returns></returns>
         public bool MLBDeleteDeviceTrajectoryIP(string deviceId, int days)
         {
-            bool legalisDeleteTrajectory = false;
+            bool isDeleted = false;
             using (var uniteWork = new DBContainer())
             {
                 // The start is truncated to midnight. With days = 1 at 15:00 it covers yesterday
@@ -151,15 +151,15 @@ namespace Dal
                 DateTime dtBeginTime = DateTime.Now.AddDays(-days).Date;
                 DateTime dtEndTime = DateTime.Now;
 
-                var dicts = uniteWork.mLBDeviceTrackTrajectoryInfos.Where(q => q.DeviceId == deviceId && q.CreateTime >= dtBeginTime && q.CreateTime <= dtEndTime);
-                var ipdict = uniteWork.mLBDeviceAnalysisIPAddressInfos.Where(q => q.DeviceId == deviceId && q.CreateTime >= dtBeginTime && q.CreateTime <= dtEndTime);
+                var trajectories = uniteWork.mLBDeviceTrackTrajectoryInfos.Where(q => q.DeviceId == deviceId && q.CreateTime >= dtBeginTime && q.CreateTime <= dtEndTime);
+                var ipAddresses = uniteWork.mLBDeviceAnalysisIPAddressInfos.Where(q => q.DeviceId == deviceId && q.CreateTime >= dtBeginTime && q.CreateTime <= dtEndTime);
                 // Trajectory rows and IP-address rows in the same window are removed in one
                 // SaveChanges. The result is false when neither table had matching rows.
-                uniteWork.Set<MLBDeviceTrackTrajectoryInfo>().RemoveRange(dicts);
-                uniteWork.Set<MLBDeviceAnalysisIPAddressInfo>().RemoveRange(ipdict);
-                legalisDeleteTrajectory = uniteWork.SaveChanges() > 0;
+                uniteWork.Set<MLBDeviceTrackTrajectoryInfo>().RemoveRange(trajectories);
+                uniteWork.Set<MLBDeviceAnalysisIPAddressInfo>().RemoveRange(ipAddresses);
+                isDeleted = uniteWork.SaveChanges() > 0;
             }
-            return legalisDeleteTrajectory;
+            return isDeleted;
         }
     }
 }

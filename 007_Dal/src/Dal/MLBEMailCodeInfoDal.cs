@@ -32,10 +32,10 @@ namespace Dal
                 // null.
                 var dtBeginTime = DateTime.Now.AddMinutes(-minutes);
                 // Returns the code of the newest row in the window, or null when there is none.
-                var func = uniteWork.mLBEMailCodeInfos.Where(q => q.EMail == email && q.CreateTime >= dtBeginTime && q.CreateTime <= DateTime.Now).OrderByDescending(q => q.CreateTime).FirstOrDefault();
-                if (func != null)
+                var emailCode = uniteWork.mLBEMailCodeInfos.Where(q => q.EMail == email && q.CreateTime >= dtBeginTime && q.CreateTime <= DateTime.Now).OrderByDescending(q => q.CreateTime).FirstOrDefault();
+                if (emailCode != null)
                 {
-                    code = func.Code;
+                    code = emailCode.Code;
                 }
                 return code;
             }
@@ -53,7 +53,7 @@ namespace Dal
             using (var uniteWork = new DBContainer())
             {
                 // Each send adds a new row, and earlier codes for the same address are kept.
-                var func = new MLBEMailCodeInfo
+                var emailCode = new MLBEMailCodeInfo
                 {
                     Id = Jalvatia.Common.MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
@@ -61,7 +61,7 @@ namespace Dal
                     EMail = email,
                     Code = code
                 };
-                uniteWork.Set<MLBEMailCodeInfo>().Add(func);
+                uniteWork.Set<MLBEMailCodeInfo>().Add(emailCode);
                 // True only when the row was saved.
                 status = uniteWork.SaveChanges() > 0;
             }

@@ -564,15 +564,15 @@ namespace Dal
                         #region 查询设备号点数记录
                         MLBFuncDeviceIdAuthorizeTypeEnum tempAuthorizationType = MLBFuncDeviceIdAuthorizeTypeEnum.扣点;
                         DeductionTypeEnum tempDeductionType = DeductionTypeEnum.中国次数;
-                        var tempAESEncryptHelperReuslt = new ModelJson.MLBs.MLBDeviceFactoryWalletEncryptedDatasJsonInfo(PublicMlbDeviceFinalPointsTimeAesHelper.MlbAesEcbDecryptDatas(resetZero_MLBFinalPointsTimesInfo.WalletEncryptedDatas, PaddingMode.None));
+                        var tempAESEncryptHelperResult = new ModelJson.MLBs.MLBDeviceFactoryWalletEncryptedDatasJsonInfo(PublicMlbDeviceFinalPointsTimeAesHelper.MlbAesEcbDecryptDatas(resetZero_MLBFinalPointsTimesInfo.WalletEncryptedDatas, PaddingMode.None));
                         // 产地判断，更新点数次数
                         switch (deviceFactory.AreaCodeType)
                         {
                             case MLBGoodsAreaCodeEnum.China:
                                 resetZero_MLBFinalPointsTimesInfo.FinalChinaTimes =
-                                    (tempAESEncryptHelperReuslt.FinalChinaTimes + jsonModel.FinalChinaTimes).ConvertToInt();
+                                    (tempAESEncryptHelperResult.FinalChinaTimes + jsonModel.FinalChinaTimes).ConvertToInt();
                                 resetZero_MLBFinalPointsTimesInfo.FinalPoints =
-                                    (tempAESEncryptHelperReuslt.FinalPoints + jsonModel.FinalPoints).ConvertToInt();
+                                    (tempAESEncryptHelperResult.FinalPoints + jsonModel.FinalPoints).ConvertToInt();
                                 if (jsonModel.FinalChinaTimes != 0)
                                 {
                                     if (jsonModel.FinalChinaTimes > 0)
@@ -628,7 +628,7 @@ namespace Dal
                                 break;
                             case MLBGoodsAreaCodeEnum.Abroad:
                                 resetZero_MLBFinalPointsTimesInfo.FinalAbroadTimes =
-                                    (tempAESEncryptHelperReuslt.FinalAbroadTimes + jsonModel.FinalAbroadTimes).ConvertToInt();
+                                    (tempAESEncryptHelperResult.FinalAbroadTimes + jsonModel.FinalAbroadTimes).ConvertToInt();
                                 if (jsonModel.FinalAbroadTimes > 0)
                                 {
                                     tempAuthorizationType = MLBFuncDeviceIdAuthorizeTypeEnum.加点;
@@ -660,7 +660,7 @@ namespace Dal
                         #endregion
                         #region 重算外网络保险箱中最终点数次数
                         resetZero_MLBFinalPointsTimesInfo.UpdateTime = DateTime.Now;
-                        var tempHexEnCodeDatas = tempAESEncryptHelperReuslt.DeviceId + resetZero_MLBFinalPointsTimesInfo.FinalChinaTimes.ConvertIntToUInt32().ConvertMlbPointsTimesHexString() + resetZero_MLBFinalPointsTimesInfo.FinalPoints.ConvertIntToUInt32().ConvertMlbPointsTimesHexString() + resetZero_MLBFinalPointsTimesInfo.FinalAbroadTimes.ConvertIntToUInt32().ConvertMlbPointsTimesHexString() + tempAESEncryptHelperReuslt.RechargeTimesString;
+                        var tempHexEnCodeDatas = tempAESEncryptHelperResult.DeviceId + resetZero_MLBFinalPointsTimesInfo.FinalChinaTimes.ConvertIntToUInt32().ConvertMlbPointsTimesHexString() + resetZero_MLBFinalPointsTimesInfo.FinalPoints.ConvertIntToUInt32().ConvertMlbPointsTimesHexString() + resetZero_MLBFinalPointsTimesInfo.FinalAbroadTimes.ConvertIntToUInt32().ConvertMlbPointsTimesHexString() + tempAESEncryptHelperResult.RechargeTimesString;
                         resetZero_MLBFinalPointsTimesInfo.WalletEncryptedDatas = PublicMlbDeviceFinalPointsTimeAesHelper.MlbAesEcbEncryptDatas(tempHexEnCodeDatas, PaddingMode.None);
                         dbContainer.Set<MLBFinalPointsTimesInfo>().Attach(resetZero_MLBFinalPointsTimesInfo);
                         dbContainer.Entry(resetZero_MLBFinalPointsTimesInfo).Property(a => a.FinalChinaTimes).IsModified = true;
@@ -684,17 +684,17 @@ namespace Dal
                             FinalPoints = jsonModel.FinalPoints.ConvertToInt(),
                             FinalAbroadTimes = jsonModel.FinalAbroadTimes.ConvertToInt(),
                             OriginalFinalChinaTimes =
-                                tempAESEncryptHelperReuslt == null
+                                tempAESEncryptHelperResult == null
                                     ? 0
-                                    : tempAESEncryptHelperReuslt.FinalChinaTimes.ConvertToInt(),
+                                    : tempAESEncryptHelperResult.FinalChinaTimes.ConvertToInt(),
                             OriginalFinalPoints =
-                                tempAESEncryptHelperReuslt == null
+                                tempAESEncryptHelperResult == null
                                     ? 0
-                                    : tempAESEncryptHelperReuslt.FinalPoints.ConvertToInt(),
+                                    : tempAESEncryptHelperResult.FinalPoints.ConvertToInt(),
                             OriginalFinalAbroadTimes =
-                                tempAESEncryptHelperReuslt == null
+                                tempAESEncryptHelperResult == null
                                     ? 0
-                                    : tempAESEncryptHelperReuslt.FinalAbroadTimes.ConvertToInt(),
+                                    : tempAESEncryptHelperResult.FinalAbroadTimes.ConvertToInt(),
                         };
                         Log4netHelper.Info(string.Format("MlbDealerNeiAppService_MLBResetPointsByType_MLBDeviceDeductPoints_DeductPoints_{0}_MLBDeviceResetPointsLogInfo",
                         jsonModel.DeviceId).JsonStringAppendUnderline(tempMLBDeviceResetPointsLogInfo));

@@ -31,10 +31,10 @@ namespace Dal
             using (DBContainer db  = new DBContainer())
             {
                 //免费授权
-                Model.MLBFuncDeviceIdAuthorizeInfo AuthorizeByFree =  GetAuthorizeByFree(jsonModel,db);
+                Model.MLBFuncDeviceIdAuthorizeInfo authorizeByFree =  GetAuthorizeByFree(jsonModel,db);
                 // The point balance is never consulted here, so a device with points but no
                 // enabled authorization row is refused.
-                if (AuthorizeByFree != null)
+                if (authorizeByFree != null)
                 {
                     flag = true;
                 }
@@ -87,13 +87,13 @@ namespace Dal
         {
             // Only an enabled row counts. A disabled row for the same device and feature is
             // treated as no free grant.
-            return db.mLBFuncDeviceIdAuthorizeInfos.FirstOrDefault(q => q.FuncNumber == jsonModel.FuncNumber && q.DeviceId == jsonModel.DeviceId && q.IsEnable == true) ;
+            return db.mLBFuncDeviceIdAuthorizeInfos.FirstOrDefault(q => q.FuncNumber == jsonModel.FuncNumber && q.DeviceId == jsonModel.DeviceId && q.IsEnable) ;
         }
 
         private int GetAuthorizeByCharge(MLBFuncDeviceIdAuthorizeReturnJsonInfo jsonModel, DBContainer db)
         {
             int points = 0;
-            var flag =  db.mLBFuncDeviceIdAuthorizeInfos.Where(q => q.FuncNumber == jsonModel.FuncNumber && q.DeviceId == jsonModel.DeviceId && q.IsEnable == true).ToList();
+            var authorizes =  db.mLBFuncDeviceIdAuthorizeInfos.Where(q => q.FuncNumber == jsonModel.FuncNumber && q.DeviceId == jsonModel.DeviceId && q.IsEnable).ToList();
             return points;
 
         }
@@ -104,10 +104,10 @@ namespace Dal
             int points = 0;
             // Unlike the V2 query, this sums expired records too, so it can differ from the
             // balance shown to callers.
-            List<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo> flag = db.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(q => q.FuncNumber == jsonModel.FuncNumber && q.DeviceId == jsonModel.DeviceId).ToList();
-            if (flag != null&&flag.Count>0)
+            List<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo> usageRecords = db.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(q => q.FuncNumber == jsonModel.FuncNumber && q.DeviceId == jsonModel.DeviceId).ToList();
+            if (usageRecords != null&&usageRecords.Count>0)
             {
-                points = flag.Sum(q=>q.AuthorizationTimes);
+                points = usageRecords.Sum(q=>q.AuthorizationTimes);
             }
             return points;
         }
@@ -115,11 +115,11 @@ namespace Dal
         private int GetAuthorizeUsageTimesByChargeV2(MLBFuncDeviceIdAuthorizeReturnJsonInfo jsonModel, DBContainer db)
         {
             int points = 0;
-            List<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo> flag = db.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(
+            List<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo> usageRecords = db.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(
                 q => q.DeviceId == jsonModel.DeviceId && q.FuncNumber == jsonModel.FuncNumber && q.IsExpired == IsExpiredEnum.未过期).ToList();
-            if (flag != null && flag.Count > 0)
+            if (usageRecords != null && usageRecords.Count > 0)
             {
-                points = flag.Sum(q => q.AuthorizationTimes);
+                points = usageRecords.Sum(q => q.AuthorizationTimes);
             }
             return points;
         }
@@ -150,7 +150,7 @@ namespace Dal
                     
                 };
                 db.Set<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo>().Add(entity);
-                flag = db.SaveChanges() > 0 ? true : false;
+                flag = db.SaveChanges() > 0;
             }
             return flag;
         }
@@ -175,10 +175,10 @@ namespace Dal
                     if (!funcIds.Contains(item.FuncNumber)) //不收费
                     {
                         //非允许的功能
-                       var c = db.mLBFuncDeviceIdAuthorizeInfos.FirstOrDefault(q => q.FuncNumber == item.FuncNumber && q.DeviceId == param);
+                       var authorize = db.mLBFuncDeviceIdAuthorizeInfos.FirstOrDefault(q => q.FuncNumber == item.FuncNumber && q.DeviceId == param);
                         // Any existing row, even a disabled one, blocks the insert, so a disabled
                         // default is not re-enabled here.
-                        if (c == null)
+                        if (authorize == null)
                         {
                             isAdd = true;
                             modelList.Add(
@@ -200,7 +200,7 @@ namespace Dal
 
                 // When nothing needed adding, this reports success without saving. Otherwise it
                 // succeeds only if rows were written.
-                isSuccess = isAdd ? db.SaveChanges() > 0 ? true : false : true;
+                isSuccess = isAdd ? db.SaveChanges() > 0 : true;
             }
             return isSuccess;
         }
@@ -222,10 +222,10 @@ namespace Dal
             {
                 List<MLBFuncDeviceIdAuthorizeInfo> list = GetDataModel(uniteOfWork, model, pageDescriptor);
                 //查询关联 功能模块
-                List<MLBFuncModuleInfo> list1 = GetFuncModuleListById(list.Select(q => q.FuncNumber).Distinct().ToArray(), uniteOfWork);
+                List<MLBFuncModuleInfo> funcModules = GetFuncModuleListById(list.Select(q => q.FuncNumber).Distinct().ToArray(), uniteOfWork);
                foreach (var item in list)
                 {
-                    item.FuncModule = list1.FirstOrDefault(q => q.FuncNumber == item.FuncNumber);
+                    item.FuncModule = funcModules.FirstOrDefault(q => q.FuncNumber == item.FuncNumber);
                 }
                 return list;
             }
@@ -291,8 +291,8 @@ namespace Dal
             {
                 // Only the entry for the requested feature is credited, and the first one wins if
                 // there are duplicates. With no match, no record is written and false is returned.
-                MLBFuncNumberPointJsonInfo temp = funcNumberPoints.FirstOrDefault(q => q.FuncNumber == param.FuncNumber);
-                if (temp != null)
+                MLBFuncNumberPointJsonInfo funcNumberPoint = funcNumberPoints.FirstOrDefault(q => q.FuncNumber == param.FuncNumber);
+                if (funcNumberPoint != null)
                 {
                     Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo entity = new Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo()
                     {
@@ -301,12 +301,12 @@ namespace Dal
                         UpdateTime = DateTime.Now,
                         DeviceId = param.DeviceId,
                         FuncNumber = param.FuncNumber,
-                        AuthorizationTimes = temp != null ? temp.Points : 0, //add
+                        AuthorizationTimes = funcNumberPoint != null ? funcNumberPoint.Points : 0, //add
                         AuthorizationType = Model.MLBFuncDeviceIdAuthorizeTypeEnum.DealerKeyRechargeIncreasePoints,
                         IsExpired = IsExpiredEnum.未过期,
                     };
                     db.Set<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo>().Add(entity);
-                    flag = db.SaveChanges() > 0 ? true : false;
+                    flag = db.SaveChanges() > 0;
                 }
             }
             return flag;
@@ -331,7 +331,7 @@ namespace Dal
                         db.Set<Model.MLBFuncDeviceIdAuthorizeInfo>().Attach(entity);
                         // Only IsEnable is flagged explicitly, and the entity is already tracked
                         // from the query above.
-                        db.Entry<MLBFuncDeviceIdAuthorizeInfo>(entity).Property(a => a.IsEnable).IsModified = true;
+                        db.Entry(entity).Property(a => a.IsEnable).IsModified = true;
                     }
                     else
                     {
@@ -349,7 +349,7 @@ namespace Dal
                 }
                 // 成功 is the ReturnResult value 0. An empty list saves nothing and yields
                 // NotOk.
-                flag = db.SaveChanges() > 0 ? 0 : ReturnResult.NotOk;
+                flag = db.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NotOk;
             }
             return flag;
         }
@@ -359,7 +359,7 @@ namespace Dal
             using (DBContainer db = new DBContainer())
             {
                 // Only enabled rows are returned.
-                return db.mLBFuncDeviceIdAuthorizeInfos.Where(q => q.DeviceId == deviceId && q.IsEnable == true).Select(q => q.FuncNumber).ToArray();
+                return db.mLBFuncDeviceIdAuthorizeInfos.Where(q => q.DeviceId == deviceId && q.IsEnable).Select(q => q.FuncNumber).ToArray();
             }
         }
 
@@ -398,15 +398,15 @@ namespace Dal
                                 auth.IsEnable = true;
                                 auth.UpdateTime = DateTime.Now;
                                 db.Set<MLBFuncDeviceIdAuthorizeInfo>().Attach(auth);
-                                db.Entry<MLBFuncDeviceIdAuthorizeInfo>(auth).Property(a => a.IsEnable).IsModified = true;
-                                db.Entry<MLBFuncDeviceIdAuthorizeInfo>(auth).Property(a => a.UpdateTime).IsModified = true;
+                                db.Entry(auth).Property(a => a.IsEnable).IsModified = true;
+                                db.Entry(auth).Property(a => a.UpdateTime).IsModified = true;
                             }
                         }
                     }
                 }
                 // All changes are saved in one call, so they succeed or fail together. It returns
                 // false if nothing changed.
-                flag = db.SaveChanges() > 0 ? true : false;
+                flag = db.SaveChanges() > 0;
             }
             return flag;
         }
@@ -422,10 +422,10 @@ namespace Dal
                 {
                     // Any existing record for feature 15, including a charge or an expired record,
                     // means the device already had its grant and is skipped.
-                    MLBFuncDeviceIdAuthorizeUsageRecordInfo useageEntity = db.mLBFuncDeviceIdAuthorizeUsageRecordInfos.FirstOrDefault(q => q.DeviceId == item && q.FuncNumber == 15);
-                    if (useageEntity == null)
+                    MLBFuncDeviceIdAuthorizeUsageRecordInfo usageEntity = db.mLBFuncDeviceIdAuthorizeUsageRecordInfos.FirstOrDefault(q => q.DeviceId == item && q.FuncNumber == 15);
+                    if (usageEntity == null)
                     {
-                        useageEntity = new MLBFuncDeviceIdAuthorizeUsageRecordInfo()
+                        usageEntity = new MLBFuncDeviceIdAuthorizeUsageRecordInfo()
                         {
                             Id = MyCommonClass.NewTableId(),
                             CreateTime = DateTime.Now,
@@ -436,13 +436,13 @@ namespace Dal
                             AuthorizationType = Model.MLBFuncDeviceIdAuthorizeTypeEnum.DefaultAuthorize,
                             IsExpired = IsExpiredEnum.未过期,
                         };
-                        db.Set<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo>().Add(useageEntity);
+                        db.Set<Model.MLBFuncDeviceIdAuthorizeUsageRecordInfo>().Add(usageEntity);
 
                     }
 
                 }
                 // It returns false when every factory device already had a record.
-                flag = db.SaveChanges() > 0 ? true : false;
+                flag = db.SaveChanges() > 0;
             }
             return flag;
         }

@@ -61,11 +61,11 @@ namespace Dal
         /// <returns></returns>
         private List<MLBFuncDeviceIdAuthorizeUsageRecordInfo> GetDataModel(DBContainer uniteOfWork, MLBFuncDeviceIdAuthorizeUsageRecordInfo model, PageDescriptor pageDescriptor)
         {
-            var sql = SelectDataByModel(model, uniteOfWork);
+            var query = SelectDataByModel(model, uniteOfWork);
             // RowCount covers the whole filtered set before paging. PageIndex is zero-based: with
             // PageCount 20 and PageIndex 2, rows 41–60 are returned, newest UpdateTime first.
-            pageDescriptor.RowCount = sql.Count();
-            return sql.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
+            pageDescriptor.RowCount = query.Count();
+            return query.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
         }
 
 
@@ -77,31 +77,31 @@ namespace Dal
         /// <returns></returns>
         private IQueryable<MLBFuncDeviceIdAuthorizeUsageRecordInfo> SelectDataByModel(MLBFuncDeviceIdAuthorizeUsageRecordInfo model, DBContainer uniteOfWork)
         {
-            IQueryable<MLBFuncDeviceIdAuthorizeUsageRecordInfo> sql = from q in uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos select q;
+            IQueryable<MLBFuncDeviceIdAuthorizeUsageRecordInfo> query = from q in uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos select q;
 
             if (!string.IsNullOrWhiteSpace(model.BeginTime) && !string.IsNullOrWhiteSpace(model.EndTime))
             {
                 // The time filter applies only when both BeginTime and EndTime are non-blank. The
                 // start bound is exclusive and the end bound is inclusive.
-                sql = sql.Where(q => q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime);
+                query = query.Where(q => q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime);
             }
 
             if(model.FuncNumber>0)
             {
-                sql = sql.Where(q => q.FuncNumber.Equals(model.FuncNumber));
+                query = query.Where(q => q.FuncNumber.Equals(model.FuncNumber));
             }
 
             if (!string.IsNullOrWhiteSpace(model.DeviceId))
             {
                 // Both sides are lower-cased, so DeviceId matches regardless of case.
-                sql = sql.Where(q => q.DeviceId.ToLower().Equals(model.DeviceId.ToLower()));
+                query = query.Where(q => q.DeviceId.ToLower().Equals(model.DeviceId.ToLower()));
             }
 
             if (!string.IsNullOrWhiteSpace(model.Id))
             {
-                sql = sql.Where(q => q.Id == model.Id);
+                query = query.Where(q => q.Id == model.Id);
             }
-            return sql;
+            return query;
         }
 
 
@@ -136,13 +136,13 @@ namespace Dal
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 int pointsTimes = 0;
-                IQueryable<MLBFuncDeviceIdAuthorizeUsageRecordInfo> sql = uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(q => q.DeviceId == deviceId && q.FuncNumber == funcNumber);
-                if(sql!=null&&sql.Count()>0)
+                IQueryable<MLBFuncDeviceIdAuthorizeUsageRecordInfo> query = uniteOfWork.mLBFuncDeviceIdAuthorizeUsageRecordInfos.Where(q => q.DeviceId == deviceId && q.FuncNumber == funcNumber);
+                if(query!=null&&query.Count()>0)
                 {
                     // In LINQ to Entities, Sum over an empty set throws for int. The Count check
                     // keeps the balance at 0 instead. Expired records are summed too. For example,
                     // grants of 10 and 5 plus a charge of -3 give 12.
-                    pointsTimes = sql.Sum(q => q.AuthorizationTimes);
+                    pointsTimes = query.Sum(q => q.AuthorizationTimes);
                 }
                 MLBFuncDeviceIdAuthorizePointInfo point = uniteOfWork.mLBFuncDeviceIdAuthorizePointInfos.FirstOrDefault(q => q.DeviceId == deviceId && q.FuncNumber == funcNumber);
                 if(point==null)
@@ -163,8 +163,8 @@ namespace Dal
                     // Only Points and UpdateTime are flagged as modified. Other columns of the
                     // point row are left as they are.
                     uniteOfWork.Set<MLBFuncDeviceIdAuthorizePointInfo>().Attach(point);
-                    uniteOfWork.Entry<MLBFuncDeviceIdAuthorizePointInfo>(point).Property(a => a.Points).IsModified = true;
-                    uniteOfWork.Entry<MLBFuncDeviceIdAuthorizePointInfo>(point).Property(a => a.UpdateTime).IsModified = true;
+                    uniteOfWork.Entry(point).Property(a => a.Points).IsModified = true;
+                    uniteOfWork.Entry(point).Property(a => a.UpdateTime).IsModified = true;
                 }
                 // A balance of zero or below marks every unexpired record for this device and
                 // function as expired. This is saved in the same SaveChanges as the balance.

@@ -42,11 +42,11 @@ namespace Dal
         /// <returns></returns>
         private List<MLBFuncModuleInfo> GetDataModel(DBContainer uniteOfWork, MLBFuncModuleInfo model, PageDescriptor pageDescriptor)
         {
-            var sql = SelectDataByModel(model, uniteOfWork);
-            pageDescriptor.RowCount = sql.Count();
+            var query = SelectDataByModel(model, uniteOfWork);
+            pageDescriptor.RowCount = query.Count();
             // RowCount is the full filtered count taken before paging. PageIndex is zero-based, so
             // PageCount 10 and PageIndex 3 skip 30 rows.
-            return sql.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
+            return query.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
         }
 
 
@@ -58,27 +58,27 @@ namespace Dal
         /// <returns></returns>
         private IQueryable<MLBFuncModuleInfo> SelectDataByModel(MLBFuncModuleInfo model, DBContainer uniteOfWork)
         {
-            IQueryable<MLBFuncModuleInfo> sql = from q in uniteOfWork.mLBFuncModuleInfos select q;
+            IQueryable<MLBFuncModuleInfo> query = from q in uniteOfWork.mLBFuncModuleInfos select q;
             if (!string.IsNullOrWhiteSpace(model.BeginTime) && !string.IsNullOrWhiteSpace(model.EndTime))
             {
                 // Both BeginTime and EndTime must be non-blank for the range to apply. The start
                 // is exclusive and the end inclusive.
-                sql = sql.Where(q => q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime);
+                query = query.Where(q => q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime);
             }
             if (model.FuncNumber > 0)
             {
-                sql = sql.Where(q => q.FuncNumber.Equals(model.FuncNumber));
+                query = query.Where(q => q.FuncNumber.Equals(model.FuncNumber));
             }
             if (!string.IsNullOrWhiteSpace(model.FuncModuleName))
             {
                 // Case-insensitive substring match on the module name.
-                sql = sql.Where(q => q.FuncModuleName.ToLower().Contains(model.FuncModuleName.ToLower()));
+                query = query.Where(q => q.FuncModuleName.ToLower().Contains(model.FuncModuleName.ToLower()));
             }
             if (!string.IsNullOrWhiteSpace(model.Id))
             {
-                sql = sql.Where(q => q.Id == model.Id);
+                query = query.Where(q => q.Id == model.Id);
             }
-            return sql;
+            return query;
         }
 
 
@@ -86,11 +86,11 @@ namespace Dal
         {
             using (DBContainer uniteOfWork = new DBContainer())
             {
-                MLBFuncModuleInfo wheremodel = new MLBFuncModuleInfo();
-                wheremodel.FuncNumber = param;
+                MLBFuncModuleInfo whereModel = new MLBFuncModuleInfo();
+                whereModel.FuncNumber = param;
                 // Only FuncNumber is set on the probe model. For zero or negative param the
                 // FuncNumber filter is skipped, so any module row makes this return true.
-                return SelectDataByModel(wheremodel, uniteOfWork).FirstOrDefault() == null ? false : true;
+                return SelectDataByModel(whereModel, uniteOfWork).FirstOrDefault() != null;
             }
         }
 
@@ -155,11 +155,11 @@ namespace Dal
                     entity.Price = model.Price;
                     entity.DeductionType = model.DeductionType;
                     uniteOfWork.Set<MLBFuncModuleInfo>().Attach(entity);
-                    uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.FuncModuleName).IsModified = true;
-                    uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.UpdateTime).IsModified = true;
-                    uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.IsCharge).IsModified = true;
-                    uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.Price).IsModified = true;
-                    uniteOfWork.Entry<MLBFuncModuleInfo>(entity).Property(a => a.DeductionType).IsModified = true;
+                    uniteOfWork.Entry(entity).Property(a => a.FuncModuleName).IsModified = true;
+                    uniteOfWork.Entry(entity).Property(a => a.UpdateTime).IsModified = true;
+                    uniteOfWork.Entry(entity).Property(a => a.IsCharge).IsModified = true;
+                    uniteOfWork.Entry(entity).Property(a => a.Price).IsModified = true;
+                    uniteOfWork.Entry(entity).Property(a => a.DeductionType).IsModified = true;
                     result = uniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.NotGet;
                 }
             }

@@ -39,7 +39,7 @@ namespace Dal
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 //查找未删除的商品
-                var model = uniteOfWork.mLBGoodsInfos.Where(q => q.IsDelete == 0);
+                var model = uniteOfWork.mLBGoodsInfos.Where(q => q.IsDelete == IsDeleteEnum.未删除);
 
                 switch (userRank)
                 {
@@ -89,7 +89,7 @@ namespace Dal
         {
             using (DBContainer db = new DBContainer())
             {
-                return db.mLBGoodsInfos.Where(q => q.IsDelete == 0).ToList();
+                return db.mLBGoodsInfos.Where(q => q.IsDelete == IsDeleteEnum.未删除).ToList();
 
             }
         }

@@ -2,6 +2,7 @@ using Common;
 using DbContexts;
 using IDal;
 using Jalvatia.Common;
+using Jalvatia.CommonEnums;
 using Model;
 using ModelJson;
 using System;
@@ -34,9 +35,9 @@ namespace Dal
 
         private List<MLBUploadFilesInfo> GetDataModel(DBContainer uniteOfWork, MLBUploadFilesInfo model, PageDescriptor pageDescriptor)
         {
-            var tdata = SelectDataByModel(model, uniteOfWork);
-            pageDescriptor.RowCount = tdata.Count();
-            return tdata.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
+            var query = SelectDataByModel(model, uniteOfWork);
+            pageDescriptor.RowCount = query.Count();
+            return query.OrderByDescending(q => q.UpdateTime).Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex).Take(pageDescriptor.PageCount).ToList();
         }
 
         private IQueryable<MLBUploadFilesInfo> SelectDataByModel(MLBUploadFilesInfo model, DBContainer uniteOfWork)
@@ -46,9 +47,9 @@ namespace Dal
             {
                 reData = reData.Where(q => q.CreateTime > model.SelectBeginTime && q.CreateTime <= model.SelectEndTime);
             }
-            if (((int)model.FileType) != -1)
+            if (model.FileType != UploadFileTypeEnum.Null)
             {
-                reData = reData.Where(q => ((int)q.FileType) == ((int)model.FileType));
+                reData = reData.Where(q => q.FileType == model.FileType);
             }
 
             if (!string.IsNullOrWhiteSpace(model.Id))
@@ -85,21 +86,21 @@ namespace Dal
             using (DBContainer uniteOfWork = new DBContainer())
             {
                 //文件类型查找升级数据
-                var tdada = uniteOfWork.mLBUploadFilesInfos.Where(q => ((int)q.FileType) == ((int)model.FileType) && q.Version > model.Version)
+                var newestFile = uniteOfWork.mLBUploadFilesInfos.Where(q => q.FileType == model.FileType && q.Version > model.Version)
                     .OrderByDescending(q => q.Version).FirstOrDefault();
 
-                if (tdada != null)
+                if (newestFile != null)
                 {
                     rm = new MLBUploadFilesJsonInfo()
                         {
-                            FileType = tdada.FileType,
-                            OriginalName = tdada.OriginalName,
-                            Suffix = tdada.Suffix,
-                            Size = tdada.Size,
-                            FileAddress = tdada.FileAddress.TrimStartBy('~'),
-                            Version = tdada.Version,
-                            Remark = tdada.Remark,
-                            FileAddressV2 = LoopCheckFileIsExists(uniteOfWork, PublicFileHelper.ReplaceFileAddress(tdada.FileAddress))
+                            FileType = newestFile.FileType,
+                            OriginalName = newestFile.OriginalName,
+                            Suffix = newestFile.Suffix,
+                            Size = newestFile.Size,
+                            FileAddress = newestFile.FileAddress.TrimStartBy('~'),
+                            Version = newestFile.Version,
+                            Remark = newestFile.Remark,
+                            FileAddressV2 = LoopCheckFileIsExists(uniteOfWork, PublicFileHelper.ReplaceFileAddress(newestFile.FileAddress))
                         };
                 }
             }

@@ -50,7 +50,7 @@ namespace Dal
                     model.SysVal = param.ToString();
                     entity.Set<SysSetInfo>().Attach(model);
                     entity.Entry(model).State = System.Data.Entity.EntityState.Modified;
-                    reData = entity.SaveChanges() > 0 ? true : false;
+                    reData = entity.SaveChanges() > 0;
                 }
                 else
                 {
@@ -63,7 +63,7 @@ namespace Dal
                         SysVal = param.ToString()
                     };
                     entity.Set<SysSetInfo>().Add(tAdd);
-                    reData = entity.SaveChanges() > 0 ? true : false;
+                    reData = entity.SaveChanges() > 0;
                 }
             }
             return reData;

@@ -102,14 +102,14 @@ namespace Dal
 
         private List<HUUpgradeDeviceInfo> GetDataModel(DBContainer uniteOfWork, HUUpgradeDeviceJsonInfo model, PageDescriptor pageDescriptor)
         {
-            var wheres = SelectDataByModel(model, uniteOfWork);
+            var query = SelectDataByModel(model, uniteOfWork);
             // RowCount holds the total number of filtered rows before paging, so callers can work
             // out the page count from it. PageIndex is zero-based and PageCount is the page size.
             // For example, PageCount 20 and PageIndex 2 skip 40 rows and return rows 41 to 60.
-            pageDescriptor.RowCount = wheres.Count();
+            pageDescriptor.RowCount = query.Count();
             // LINQ to Entities needs an ordering before Skip. Newest UpdateTime comes first, so
             // rows edited between page requests can shift across pages.
-            return wheres.OrderByDescending(q => q.UpdateTime)
+            return query.OrderByDescending(q => q.UpdateTime)
                 .Skip(pageDescriptor.PageCount * pageDescriptor.PageIndex)
                 .Take(pageDescriptor.PageCount)
                 .ToList();
@@ -117,26 +117,26 @@ namespace Dal
 
         private IQueryable<HUUpgradeDeviceInfo> SelectDataByModel(HUUpgradeDeviceJsonInfo model, DBContainer uniteOfWork)
         {
-            IQueryable<HUUpgradeDeviceInfo> wheres = uniteOfWork.hUUpgradeDeviceInfos.Select(q => q);
+            IQueryable<HUUpgradeDeviceInfo> query = uniteOfWork.hUUpgradeDeviceInfos.Select(q => q);
 
             if (!string.IsNullOrWhiteSpace(model.DeviceId))
             {
                 // Matches any device id that contains the given text, ignoring case. Null or
                 // whitespace input skips this filter.
-                wheres = wheres.Where(q => q.DeviceId.ToLower().Contains(model.DeviceId.ToLower()));
+                query = query.Where(q => q.DeviceId.ToLower().Contains(model.DeviceId.ToLower()));
             }
             // A negative UpgradeStatus or UpgradeType turns that filter off. Zero and above must
             // match exactly.
             if (model.UpgradeStatus >= 0)
             {
-                wheres = wheres.Where(q => q.UpgradeStatus == model.UpgradeStatus);
+                query = query.Where(q => q.UpgradeStatus == model.UpgradeStatus);
             }
             if (model.UpgradeType >= 0)
             {
-                wheres = wheres.Where(q => q.UpgradeType == model.UpgradeType);
+                query = query.Where(q => q.UpgradeType == model.UpgradeType);
             }
 
-            return wheres;
+            return query;
         }
 
         private List<HUExpressJsonInfo> GetExpressListByDeviceIdList(List<string> deviceIdList)
@@ -164,16 +164,16 @@ namespace Dal
         {
             using (DBContainer dbClient = new DBContainer())
             {
-                var updateDate = dbClient.hUUpgradeDeviceInfos.FirstOrDefault(q => q.DeviceId == param);
+                var upgradeDevice = dbClient.hUUpgradeDeviceInfos.FirstOrDefault(q => q.DeviceId == param);
                 // With no upgrade record, rows are only created for a device listed in
                 // mLBDeviceFactoryInfos. They are created already upgraded, with status 1 and type
                 // 1. An unknown device adds nothing, so the method returns false.
-                if (updateDate == null)
+                if (upgradeDevice == null)
                 {
-                    var isManager = dbClient.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == param);
-                    if (isManager != null)
+                    var factoryInfo = dbClient.mLBDeviceFactoryInfos.FirstOrDefault(q => q.DeviceId == param);
+                    if (factoryInfo != null)
                     {
-                        HUExpressInfo _hUExpressInfo = new HUExpressInfo
+                        HUExpressInfo express = new HUExpressInfo
                         {
                             Id = MyCommonClass.NewTableId(),
                             CreateTime = DateTime.Now,
@@ -182,16 +182,16 @@ namespace Dal
                             UpgradeType = 1,
                             ExpressStatus = 1
                         };
-                        dbClient.Set<HUExpressInfo>().Add(_hUExpressInfo);
+                        dbClient.Set<HUExpressInfo>().Add(express);
 
                         HUUpgradeDeviceInfo huDevice = new HUUpgradeDeviceInfo
                         {
-                            Id = _hUExpressInfo.Id,
-                            CreateTime = _hUExpressInfo.CreateTime,
-                            UpdateTime = _hUExpressInfo.UpdateTime,
-                            DeviceId = _hUExpressInfo.DeviceId,
+                            Id = express.Id,
+                            CreateTime = express.CreateTime,
+                            UpdateTime = express.UpdateTime,
+                            DeviceId = express.DeviceId,
                             UpgradeStatus = 1,
-                            UpgradeType = _hUExpressInfo.UpgradeType
+                            UpgradeType = express.UpgradeType
                         };
                         dbClient.Set<HUUpgradeDeviceInfo>().Add(huDevice);
                     }
@@ -200,11 +200,11 @@ namespace Dal
                 {
                     // An existing record is marked upgraded. Only status and UpdateTime are
                     // flagged as changed.
-                    updateDate.UpgradeStatus = 1;
-                    updateDate.UpdateTime = DateTime.Now;
-                    dbClient.Set<HUUpgradeDeviceInfo>().Attach(updateDate);
-                    dbClient.Entry<HUUpgradeDeviceInfo>(updateDate).Property(a => a.UpgradeStatus).IsModified = true;
-                    dbClient.Entry<HUUpgradeDeviceInfo>(updateDate).Property(a => a.UpdateTime).IsModified = true;
+                    upgradeDevice.UpgradeStatus = 1;
+                    upgradeDevice.UpdateTime = DateTime.Now;
+                    dbClient.Set<HUUpgradeDeviceInfo>().Attach(upgradeDevice);
+                    dbClient.Entry(upgradeDevice).Property(a => a.UpgradeStatus).IsModified = true;
+                    dbClient.Entry(upgradeDevice).Property(a => a.UpdateTime).IsModified = true;
                 }
 
                 return dbClient.SaveChanges() > 0;
@@ -215,18 +215,18 @@ namespace Dal
         {
             using (DBContainer dbClient = new DBContainer())
             {
-                var hU = dbClient.hUUpgradeDeviceInfos.FirstOrDefault(q => q.DeviceId ==jsonModel.UpgradeDeviceJson.DeviceId);
+                var upgradeDevice = dbClient.hUUpgradeDeviceInfos.FirstOrDefault(q => q.DeviceId ==jsonModel.UpgradeDeviceJson.DeviceId);
                 // Status and remark change only when a record already exists. Nothing is inserted
                 // here.
-                if (hU != null)
+                if (upgradeDevice != null)
                 {
-                    hU.UpgradeStatus = jsonModel.UpgradeDeviceJson.UpgradeStatus;
-                    hU.Remark = jsonModel.UpgradeDeviceJson.Remark;
-                    hU.UpdateTime = DateTime.Now;
-                    dbClient.Set<HUUpgradeDeviceInfo>().Attach(hU);
-                    dbClient.Entry<HUUpgradeDeviceInfo>(hU).Property(a => a.UpgradeStatus).IsModified = true;
-                    dbClient.Entry<HUUpgradeDeviceInfo>(hU).Property(a => a.Remark).IsModified = true;
-                    dbClient.Entry<HUUpgradeDeviceInfo>(hU).Property(a => a.UpdateTime).IsModified = true;
+                    upgradeDevice.UpgradeStatus = jsonModel.UpgradeDeviceJson.UpgradeStatus;
+                    upgradeDevice.Remark = jsonModel.UpgradeDeviceJson.Remark;
+                    upgradeDevice.UpdateTime = DateTime.Now;
+                    dbClient.Set<HUUpgradeDeviceInfo>().Attach(upgradeDevice);
+                    dbClient.Entry(upgradeDevice).Property(a => a.UpgradeStatus).IsModified = true;
+                    dbClient.Entry(upgradeDevice).Property(a => a.Remark).IsModified = true;
+                    dbClient.Entry(upgradeDevice).Property(a => a.UpdateTime).IsModified = true;
                 }
 
                 // Courier details are written only for status 0 or 2. ExpressJson must then be
@@ -242,10 +242,10 @@ namespace Dal
                         express.ExpressStatus = 1;
                         express.UpdateTime = DateTime.Now;
                         dbClient.Set<HUExpressInfo>().Attach(express);
-                        dbClient.Entry<HUExpressInfo>(express).Property(a => a.ExpressName).IsModified = true;
-                        dbClient.Entry<HUExpressInfo>(express).Property(a => a.ExpressNumber).IsModified = true;
-                        dbClient.Entry<HUExpressInfo>(express).Property(a => a.ExpressStatus).IsModified = true;
-                        dbClient.Entry<HUExpressInfo>(express).Property(a => a.UpdateTime).IsModified = true;
+                        dbClient.Entry(express).Property(a => a.ExpressName).IsModified = true;
+                        dbClient.Entry(express).Property(a => a.ExpressNumber).IsModified = true;
+                        dbClient.Entry(express).Property(a => a.ExpressStatus).IsModified = true;
+                        dbClient.Entry(express).Property(a => a.UpdateTime).IsModified = true;
                     }
                 }
 

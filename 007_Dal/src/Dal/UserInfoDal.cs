@@ -17,8 +17,8 @@ namespace Dal
             using (DBContainer context = new DBContainer())
             {
 
-                var UserInfo = context.userInfos.Where(a => a.UserName == model.UserName && a.Password == model.Password).FirstOrDefault();
-                return new Tuple<bool, UserInfo>(UserInfo != null ? true : false, UserInfo);
+                var userInfo = context.userInfos.Where(a => a.UserName == model.UserName && a.Password == model.Password).FirstOrDefault();
+                return new Tuple<bool, UserInfo>(userInfo != null, userInfo);
             }
         }
     }

@@ -29,7 +29,7 @@ namespace Dal
         {
             using (DBContainer db = new DBContainer())
             {
-                return db.weixinQrCodeInfos.ToList().AsQueryable<WeixinQrCodeInfo>();
+                return db.weixinQrCodeInfos.ToList().AsQueryable();
             }
         }
 
@@ -54,19 +54,19 @@ namespace Dal
 
         public bool EditAllIsDelete()
         {
-            using (DBContainer q = new DBContainer())
+            using (DBContainer db = new DBContainer())
             {
-                var tempData = q.weixinQrCodeInfos.Where(a => a.IsDelete == true);
+                var tempData = db.weixinQrCodeInfos.Where(a => a.IsDelete);
                 if (tempData != null)
                 {
-                    foreach (var i in tempData)
+                    foreach (var item in tempData)
                     {
-                        i.IsDelete = false;
-                        q.Set<WeixinQrCodeInfo>().Attach(i);
-                        q.Entry(i).State = System.Data.Entity.EntityState.Modified;
+                        item.IsDelete = false;
+                        db.Set<WeixinQrCodeInfo>().Attach(item);
+                        db.Entry(item).State = System.Data.Entity.EntityState.Modified;
                     }
                 }
-                return ((q.SaveChanges() > 0) ? true : false);
+                return db.SaveChanges() > 0;
             }
         }
 
@@ -78,7 +78,7 @@ namespace Dal
         {
             using (DBContainer db = new DBContainer())
             {
-                return db.weixinQrCodeInfos.Where(a => a.IsDelete == false).OrderByDescending(a=>a.UpdateTime).Select(a=>a.PicUrlPath).FirstOrDefault();
+                return db.weixinQrCodeInfos.Where(a => !a.IsDelete).OrderByDescending(a=>a.UpdateTime).Select(a=>a.PicUrlPath).FirstOrDefault();
             }
         }
 
@@ -90,7 +90,7 @@ namespace Dal
         {
             using (DBContainer db = new DBContainer())
             {
-                return db.weixinQrCodeInfos.Where(a => a.IsDelete == false).OrderByDescending(a => a.UpdateTime).FirstOrDefault();
+                return db.weixinQrCodeInfos.Where(a => !a.IsDelete).OrderByDescending(a => a.UpdateTime).FirstOrDefault();
             }
         }
     }
