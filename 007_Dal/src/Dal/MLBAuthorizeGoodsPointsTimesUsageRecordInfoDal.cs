@@ -356,7 +356,7 @@ namespace Dal
                 }
 
                 // 增加设备号授权点数次数记录
-                var modelAddTwo = new MLBDeviceIdAuthorizeUsageRecordInfo()
+                var usageRecord = new MLBDeviceIdAuthorizeUsageRecordInfo()
                 {
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
@@ -368,8 +368,8 @@ namespace Dal
                     IsExpired = IsExpiredEnum.未过期
                 };
                 // 为了同一事务
-                UniteOfWork.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(modelAddTwo);
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("Service_UploadDeviceListV2_后台JOB授权设备号_增加设备号授权点数次数记录", modelAddTwo)}");
+                UniteOfWork.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(usageRecord);
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("Service_UploadDeviceListV2_后台JOB授权设备号_增加设备号授权点数次数记录", usageRecord)}");
 
                 result = UniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.失败;
             }
@@ -492,48 +492,48 @@ namespace Dal
 
             // Matched by both id and 设备号, so a dealer row with the same id value is never touched
             // here.
-            var model2 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device);
-            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Device, deviceId, points.Points);
-            if (model2 != null)
+            var deviceBalance = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device);
+            var deviceCalc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Device, deviceId, points.Points);
+            if (deviceBalance != null)
             {
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_更新设备号最终点数次数记录前", model2)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_更新设备号最终点数次数记录前", deviceBalance)}");
 
-                model2.FinalChinaTimes += calc2.FinalChinaTimes;
-                model2.FinalAbroadTimes += calc2.FinalAbroadTimes;
-                model2.FinalPoints += calc2.FinalPoints;
-                model2.UpdateTime = DateTime.Now;
-                model2.WalletEncryptedDatas = toWalletEncryptedDatas;
+                deviceBalance.FinalChinaTimes += deviceCalc.FinalChinaTimes;
+                deviceBalance.FinalAbroadTimes += deviceCalc.FinalAbroadTimes;
+                deviceBalance.FinalPoints += deviceCalc.FinalPoints;
+                deviceBalance.UpdateTime = DateTime.Now;
+                deviceBalance.WalletEncryptedDatas = toWalletEncryptedDatas;
 
-                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Attach(model2);
-                UniteOfWork.Entry(model2).Property(a => a.FinalChinaTimes).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.FinalAbroadTimes).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.FinalPoints).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.UpdateTime).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.WalletEncryptedDatas).IsModified = true;
+                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Attach(deviceBalance);
+                UniteOfWork.Entry(deviceBalance).Property(a => a.FinalChinaTimes).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.FinalAbroadTimes).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.FinalPoints).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.UpdateTime).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.WalletEncryptedDatas).IsModified = true;
 
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_更新设备号最终点数次数记录后", model2)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_更新设备号最终点数次数记录后", deviceBalance)}");
             }
             else
             {
-                model2 = new MLBFinalPointsTimesInfo()
+                deviceBalance = new MLBFinalPointsTimesInfo()
                 {
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
                     UpdateTime = DateTime.Now,
                     DealeDeviceType = DealeDeviceTypeEnum.Device,
                     DealerUserIdOrDeviceId = deviceId,
-                    FinalChinaTimes = calc2.FinalChinaTimes,
-                    FinalAbroadTimes = calc2.FinalAbroadTimes,
-                    FinalPoints = calc2.FinalPoints,
+                    FinalChinaTimes = deviceCalc.FinalChinaTimes,
+                    FinalAbroadTimes = deviceCalc.FinalAbroadTimes,
+                    FinalPoints = deviceCalc.FinalPoints,
                     WalletEncryptedDatas = toWalletEncryptedDatas
                 };
-                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Add(model2);
+                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Add(deviceBalance);
 
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_新增设备号最终点数次数记录", model2)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_新增设备号最终点数次数记录", deviceBalance)}");
             }
 
             // 增加设备号授权点数次数记录
-            var modelAddTwo = new MLBDeviceIdAuthorizeUsageRecordInfo()
+            var usageRecord = new MLBDeviceIdAuthorizeUsageRecordInfo()
             {
                 Id = MyCommonClass.NewTableId(),
                 CreateTime = DateTime.Now,
@@ -545,8 +545,8 @@ namespace Dal
                 IsExpired = IsExpiredEnum.未过期
             };
             // 为了同一事务
-            UniteOfWork.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(modelAddTwo);
-            Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_增加设备号授权点数次数记录", modelAddTwo)}");
+            UniteOfWork.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(usageRecord);
+            Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDeviceIdGoodsPointsTimes_经销商授权设备号_增加设备号授权点数次数记录", usageRecord)}");
 
             result = UniteOfWork.SaveChanges() > 0 ? ReturnResult.成功 : ReturnResult.失败;
 
@@ -632,7 +632,7 @@ namespace Dal
 
             // The receiver is updated before the giver. If the two ids are equal and the row
             // exists, both lookups return the same tracked entity. The net change is then zero
-            // when calc equals calc2, and the wallet ends as fromWalletEncryptedDatas.
+            // when calc equals fromDealerCalc, and the wallet ends as fromWalletEncryptedDatas.
             var model = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
             var calc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Deale, deviceId, points.Points);
             if (model != null)
@@ -678,30 +678,30 @@ namespace Dal
 
             // 授权经销商扣除点数次数
 
-            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Deale, dealerUser.UserId, points.Points);
+            var fromDealerCalc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Deale, dealerUser.UserId, points.Points);
 
             // This query goes to the database. A receiver row created just above but not yet saved
             // is never returned here.
-            var model3 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == dealerUser.UserId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
+            var fromDealerBalance = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == dealerUser.UserId && q.DealeDeviceType == DealeDeviceTypeEnum.Deale);
             // The giver is debited only when its 经销商 balance row exists.
-            if (model3 != null)
+            if (fromDealerBalance != null)
             {
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDealerUserGoodsPointsTimes_经销商授权经销商_扣除VIP1经销商点数次数前", model3)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDealerUserGoodsPointsTimes_经销商授权经销商_扣除VIP1经销商点数次数前", fromDealerBalance)}");
 
-                model3.FinalChinaTimes -= calc2.FinalChinaTimes;
-                model3.FinalAbroadTimes -= calc2.FinalAbroadTimes;
-                model3.FinalPoints -= calc2.FinalPoints;
-                model3.UpdateTime = DateTime.Now;
-                model3.WalletEncryptedDatas = fromWalletEncryptedDatas;
+                fromDealerBalance.FinalChinaTimes -= fromDealerCalc.FinalChinaTimes;
+                fromDealerBalance.FinalAbroadTimes -= fromDealerCalc.FinalAbroadTimes;
+                fromDealerBalance.FinalPoints -= fromDealerCalc.FinalPoints;
+                fromDealerBalance.UpdateTime = DateTime.Now;
+                fromDealerBalance.WalletEncryptedDatas = fromWalletEncryptedDatas;
 
-                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Attach(model3);
-                UniteOfWork.Entry(model3).Property(a => a.FinalChinaTimes).IsModified = true;
-                UniteOfWork.Entry(model3).Property(a => a.FinalAbroadTimes).IsModified = true;
-                UniteOfWork.Entry(model3).Property(a => a.FinalPoints).IsModified = true;
-                UniteOfWork.Entry(model3).Property(a => a.UpdateTime).IsModified = true;
-                UniteOfWork.Entry(model3).Property(a => a.WalletEncryptedDatas).IsModified = true;
+                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Attach(fromDealerBalance);
+                UniteOfWork.Entry(fromDealerBalance).Property(a => a.FinalChinaTimes).IsModified = true;
+                UniteOfWork.Entry(fromDealerBalance).Property(a => a.FinalAbroadTimes).IsModified = true;
+                UniteOfWork.Entry(fromDealerBalance).Property(a => a.FinalPoints).IsModified = true;
+                UniteOfWork.Entry(fromDealerBalance).Property(a => a.UpdateTime).IsModified = true;
+                UniteOfWork.Entry(fromDealerBalance).Property(a => a.WalletEncryptedDatas).IsModified = true;
 
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDealerUserGoodsPointsTimes_经销商授权经销商_扣除VIP1经销商点数次数后", model3)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_DealerUserAuthorizeDealerUserGoodsPointsTimes_经销商授权经销商_扣除VIP1经销商点数次数后", fromDealerBalance)}");
             }
             // The usage record, the receiver's balance and the giver's balance are saved in one
             // SaveChanges, so either all are written or none.
@@ -943,49 +943,49 @@ namespace Dal
             // the SaveChanges below.
             var result = ReturnResult.失败;
 
-            var model2 = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device);
-            var calc2 = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Device, deviceId, points.Points);
-            if (model2 != null)
+            var deviceBalance = UniteOfWork.mLBFinalPointsTimesInfos.FirstOrDefault(q => q.DealerUserIdOrDeviceId == deviceId && q.DealeDeviceType == DealeDeviceTypeEnum.Device);
+            var deviceCalc = CalcTimesPoints(goodsInfo, DealeDeviceTypeEnum.Device, deviceId, points.Points);
+            if (deviceBalance != null)
             {
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_更新设备号最终点数次数记录前", model2)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_更新设备号最终点数次数记录前", deviceBalance)}");
 
-                model2.FinalChinaTimes += calc2.FinalChinaTimes;
-                model2.FinalAbroadTimes += calc2.FinalAbroadTimes;
-                model2.FinalPoints += calc2.FinalPoints;
-                model2.UpdateTime = DateTime.Now;
-                model2.WalletEncryptedDatas = toWalletEncryptedDatas;
+                deviceBalance.FinalChinaTimes += deviceCalc.FinalChinaTimes;
+                deviceBalance.FinalAbroadTimes += deviceCalc.FinalAbroadTimes;
+                deviceBalance.FinalPoints += deviceCalc.FinalPoints;
+                deviceBalance.UpdateTime = DateTime.Now;
+                deviceBalance.WalletEncryptedDatas = toWalletEncryptedDatas;
 
-                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Attach(model2);
-                UniteOfWork.Entry(model2).Property(a => a.FinalChinaTimes).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.FinalAbroadTimes).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.FinalPoints).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.UpdateTime).IsModified = true;
-                UniteOfWork.Entry(model2).Property(a => a.WalletEncryptedDatas).IsModified = true;
+                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Attach(deviceBalance);
+                UniteOfWork.Entry(deviceBalance).Property(a => a.FinalChinaTimes).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.FinalAbroadTimes).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.FinalPoints).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.UpdateTime).IsModified = true;
+                UniteOfWork.Entry(deviceBalance).Property(a => a.WalletEncryptedDatas).IsModified = true;
 
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_更新设备号最终点数次数记录后", model2)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_更新设备号最终点数次数记录后", deviceBalance)}");
             }
             else
             {
-                model2 = new MLBFinalPointsTimesInfo()
+                deviceBalance = new MLBFinalPointsTimesInfo()
                 {
                     Id = MyCommonClass.NewTableId(),
                     CreateTime = DateTime.Now,
                     UpdateTime = DateTime.Now,
                     DealeDeviceType = DealeDeviceTypeEnum.Device,
                     DealerUserIdOrDeviceId = deviceId,
-                    FinalChinaTimes = calc2.FinalChinaTimes,
-                    FinalAbroadTimes = calc2.FinalAbroadTimes,
-                    FinalPoints = calc2.FinalPoints,
+                    FinalChinaTimes = deviceCalc.FinalChinaTimes,
+                    FinalAbroadTimes = deviceCalc.FinalAbroadTimes,
+                    FinalPoints = deviceCalc.FinalPoints,
                     WalletEncryptedDatas = toWalletEncryptedDatas
                 };
-                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Add(model2);
+                UniteOfWork.Set<MLBFinalPointsTimesInfo>().Add(deviceBalance);
 
-                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_新增设备号最终点数次数记录", model2)}");
+                Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_新增设备号最终点数次数记录", deviceBalance)}");
             }
 
 
             // 增加设备号授权点数次数记录
-            var modelAddTwo = new MLBDeviceIdAuthorizeUsageRecordInfo()
+            var usageRecord = new MLBDeviceIdAuthorizeUsageRecordInfo()
             {
                 Id = MyCommonClass.NewTableId(),
                 CreateTime = DateTime.Now,
@@ -997,8 +997,8 @@ namespace Dal
                 IsExpired = IsExpiredEnum.未过期
             };
             // 为了同一事务
-            UniteOfWork.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(modelAddTwo);
-            Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_增加设备号授权点数次数记录", modelAddTwo)}");
+            UniteOfWork.Set<MLBDeviceIdAuthorizeUsageRecordInfo>().Add(usageRecord);
+            Log4netHelper.Info($"{JsonHelper.JsonStringAppendUnderline("MlbDealerAppService_AdminUserAuthorizeDeviceIdGoodsPointsTimes_管理员授权设备号_增加设备号授权点数次数记录", usageRecord)}");
 
             // The balance change and the device authorize record are saved with the caller's usage
             // record in one transaction.

@@ -197,14 +197,14 @@ namespace Dal
                     dbContainer.mLBDeviceIdAuthorizeUsageRecordInfos.Add(tempMLBDeviceIdAuthorizeUsageRecordInfo);
                     Log4netHelper.Info("Service_MLBUpLoadDeviceIdAuthorizeUsageRecordV2_消费扣点记录".JsonStringAppendUnderline(formInfo));
                     result = dbContainer.SaveChanges() > 0;
-                    var tempQueryInt = 0;
+                    var remainingPoints = 0;
                     var deviceIdAuthorizeUsageRecords = dbContainer.mLBDeviceIdAuthorizeUsageRecordInfos.Where(
                         q => q.DeviceId == model.DealerUserIdOrDeviceId && q.DeductionType == tempFuncModule.DeductionType);
                     if (deviceIdAuthorizeUsageRecords != null && deviceIdAuthorizeUsageRecords.Count() > 0)
                     {
-                        tempQueryInt = deviceIdAuthorizeUsageRecords.Sum(q => q.Points);
+                        remainingPoints = deviceIdAuthorizeUsageRecords.Sum(q => q.Points);
                     }
-                    if (tempQueryInt <= 0)
+                    if (remainingPoints <= 0)
                     {
                         var deviceIdAuthorizeUsageRecordInfos =
                             dbContainer.mLBDeviceIdAuthorizeUsageRecordInfos.Where(
