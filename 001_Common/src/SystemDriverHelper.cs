@@ -49,7 +49,7 @@ namespace Common
                 {
                     foreach (var item in mySearcher.Get())
                     {
-                        object hardInfo = item.Properties["Name"].Value;
+                        object hardInfo = item.Properties[StringHelper.Name].Value;
                         if (hardInfo != null)
                         {
                             string str = hardInfo.ToString();
@@ -162,7 +162,7 @@ namespace Common
         public static bool GetCh340ComNum(this string name)
         {
             bool isExist = false;
-            foreach (var item in GetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name"))
+            foreach (var item in GetHardwareInfo(HardwareEnum.Win32_PnPEntity, StringHelper.Name))
             {
                 if (item.Length >= StringHelper.Ch340PortLength && item.Contains(StringHelper.CH340))
                 {
@@ -179,7 +179,7 @@ namespace Common
             string resultPort = null;
             try
             {
-                foreach (var item in GetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name"))
+                foreach (var item in GetHardwareInfo(HardwareEnum.Win32_PnPEntity, StringHelper.Name))
                 {
                     // The first matching device wins. A name with no ")" makes ConvertCh340Port
                     // throw.
